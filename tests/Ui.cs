@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ReportKing.Tests
+{
+    // Runs the real forms on one UI thread, answers their message boxes and reads the database.
+    static class Ui
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        // Runs the body on the UI thread, with a fresh database saved as the program's data path,
+        // and closes every form it left open.
+        public static void Run(Action<string> body)
+        {
+            Exception failure = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(() =>
+            {
+                try
+                {
+                    string db = NewDatabase();
+                    Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\schdem\", "datpath", db);
+                    body(db);
+                }
+                catch (Exception ex) { failure = ex; }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    done.Set();
+                }
+            });
+            done.WaitOne();
+            if (failure != null) throw new Exception("UI test failed", failure);
+        }
+
+        static string NewDatabase()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "rk-" + Guid.NewGuid().ToString("N") + ".mdb");
+            string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Demofile.sql"));
+            Sql(path, schema);
+            return path;
+        }
+
+        public static DataTable Sql(string db, string sql, params object[] values)
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                SqliteCommand cmd = new SqliteCommand(sql, c);
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@" + i, values[i]);
+                DataTable t = new DataTable();
+                using (IDataReader r = cmd.ExecuteReader()) t.Load(r);
+                return t;
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
+        // Does the action and answers each message box it shows with the first of the given buttons
+        // that the box has ("OK" where none of them is); returns the texts of the boxes.
+        public static List<string> Answer(Action act, params string[] buttons)
+        {
+            List<string> said = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null || !f.Visible) continue;
+                    List<Button> shown = f.Controls.OfType<Button>().ToList();
+                    Button press = buttons.Concat(new[] { "OK" })
+                        .Select(b => shown.FirstOrDefault(x => x.Text.Replace("&", "") == b))
+                        .FirstOrDefault(x => x != null);
+                    if (press == null) continue;
+                    said.Add((string)text.GetValue(f));
+                    press.PerformClick();
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return said;
+        }
+    }
+}
