@@ -77,6 +77,31 @@ namespace ReportKing.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
+        // Logs in as the default user that the first log in makes, and gives the main menu.
+        public static mainmenu LogIn()
+        {
+            login form = new login();
+            form.Show();
+            Find<TextBox>(form, "userId").Text = "demo";
+            Find<TextBox>(form, "password").Text = "admin";
+            Answer(() => Find<Button>(form, "btnLogin").PerformClick());
+            return Open<mainmenu>();
+        }
+
+        public static T Click<T>(Form form, string button, params string[] answers) where T : Form
+        {
+            Answer(() => Find<Button>(form, button).PerformClick(), answers);
+            return Open<T>();
+        }
+
+        // A user's click on a cell: it becomes the current cell, then the grid's CellClick runs.
+        public static void ClickCell(DataGridView grid, int row, int column)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
         public static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault();
