@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace ReportKing.Tests
         }
 
         [Fact]
-        public void StartOpensTheLoginWindow()
+        public void StartOpensTheLoginWindowAndQuitEndsIt()
         {
             Ui.Run(db =>
             {
@@ -24,6 +25,8 @@ namespace ReportKing.Tests
                 form.Show();
                 Assert.Equal("Report King Standard - Login", form.Text);
                 Assert.True(form.Visible);
+                Ui.Find<Button>(form, "btnCancel").PerformClick();
+                Assert.False(form.Visible);
             });
         }
 
@@ -56,6 +59,34 @@ namespace ReportKing.Tests
                 Assert.Empty(said);
                 Assert.True(form.Visible);
                 Assert.Equal(0, Ui.Sql(db, "select * from users").Rows.Count);
+            });
+        }
+    
+        [Fact]
+        public void FirstRunAsksForTheDatabaseSavesItsPathAndEnds()
+        {
+            Ui.Run(db =>
+            {
+                Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\schdem\", "datpath", "");
+                login form = new login();
+                form.Show();
+                Ui.Find<TextBox>(form, "userId").Text = "demo";
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                FileDialog dialog = (FileDialog)typeof(login).GetField("showfile", hidden).GetValue(form);
+                Timer browse = new Timer { Interval = 100 };
+                browse.Tick += (s, e) =>
+                {
+                    if (!((Form)typeof(FileDialog).GetField("form", hidden).GetValue(dialog)).Visible) return;
+                    browse.Stop();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(dialog)).Text = db;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", hidden).GetValue(dialog)).PerformClick();
+                };
+                browse.Start();
+                Assert.Equal(new[] { "You will now need to restart your Application" }, Ui.Answer(() => Ui.Find<Button>(form, "btnLogin").PerformClick()));
+                Assert.Equal(db, Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\schdem\", "datpath", ""));
+                Assert.EndsWith("trackschool.mdw", (string)Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\schdem\", "secure", ""));
+                Assert.False(form.Visible);
+                Assert.Empty(Ui.Sql(db, "select * from users").Rows);
             });
         }
     }

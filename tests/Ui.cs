@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -16,23 +15,12 @@ namespace ReportKing.Tests
     // Runs the real forms on one UI thread, answers their message boxes and reads the database.
     static class Ui
     {
-        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
-
-        static Ui()
-        {
-            Thread t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
-            t.IsBackground = true;
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-        }
-
-        // Runs the body on the UI thread, with a fresh database saved as the program's data path,
-        // and closes every form it left open.
+        // Runs the body on a UI thread of its own, with a fresh database saved as the program's data
+        // path, and closes every form it left open.
         public static void Run(Action<string> body)
         {
             Exception failure = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            work.Add(() =>
+            Thread t = new Thread(() =>
             {
                 try
                 {
@@ -44,16 +32,18 @@ namespace ReportKing.Tests
                 finally
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
-                    done.Set();
                 }
             });
-            done.WaitOne();
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
             if (failure != null) throw new Exception("UI test failed", failure);
         }
 
         static string NewDatabase()
         {
-            string path = Path.Combine(Path.GetTempPath(), "rk-" + Guid.NewGuid().ToString("N") + ".mdb");
+            string path = Path.Combine(Path.GetTempPath(), "rk-" + Guid.NewGuid().ToString("N"), "Demofile.mdb");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Demofile.sql"));
             Sql(path, schema);
             return path;
