@@ -1,6 +1,5 @@
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -112,9 +111,7 @@ namespace ReportKing.Tests
         // A user's click into the box, then typing.
         static void Type(TextBox box, string text)
         {
-            MethodInfo click = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            click.Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { System.EventArgs.Empty });
+            Ui.MouseClick(box);
             if (text != null) box.Text = text;
         }
 
@@ -139,10 +136,10 @@ namespace ReportKing.Tests
                 Type(box, null);
                 Ui.ClickCell(grid, 2, 1);
                 ComboBox subjects = Ui.Find<ComboBox>(te, "subcombo");
-                Assert.Equal(new object[] { "Physics", "Chemistry" }.OrderBy(s => s), subjects.Items.Cast<object>());
+                Assert.Equal(new object[] { "Chemistry", "Physics" }, subjects.Items.Cast<object>());
                 subjects.SelectedItem = "Physics";
                 Ui.Find<Button>(te, "btnAddCmbsub").PerformClick();
-                Assert.Equal(new object[] { "PCM", "Physics", "PHY" }, Ui.Sql(db, "select combs, subjects, filname from combDetails").Rows[0].ItemArray.Skip(0).ToArray());
+                Assert.Equal(new object[] { "PCM", "Physics", "PHY" }, Ui.Sql(db, "select combs, subjects, filname from combDetails").Rows[0].ItemArray);
                 Ui.ClickCell(grid, 2, 1);
                 Assert.Equal(new object[] { "Chemistry" }, subjects.Items.Cast<object>());
                 DataGridView details = Ui.Find<DataGridView>(te, "cmbGrid");

@@ -84,6 +84,14 @@ namespace ReportKing.Tests
             return Open<T>();
         }
 
+        // A user's click on a control: its Click, then its MouseClick.
+        public static void MouseClick(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
         // A user's click on a cell: it becomes the current cell, then the grid's CellClick runs.
         public static void ClickCell(DataGridView grid, int row, int column)
         {
