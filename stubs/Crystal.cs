@@ -23,8 +23,6 @@ namespace CrystalDecisions.CrystalReports.Engine
         public SectionCollection(List<Section> sections) { items = sections; }
 
         public Section this[int index] { get { return items[index]; } }
-
-        public int Count { get { return items.Count; } }
     }
 
     public class ReportDefinition

@@ -36,7 +36,7 @@ namespace System.Management
 
     public class PropertyData
     {
-        public object Value { get; set; }
+        public object Value { get; private set; }
     }
 
     public class ManagementObjectSearcher
