@@ -73,6 +73,7 @@ namespace ReportKing.Tests
                 Ui.Find<TextBox>(form, "userId").Text = "demo";
                 BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
                 FileDialog dialog = (FileDialog)typeof(login).GetField("showfile", hidden).GetValue(form);
+                dialog.InitialDirectory = System.IO.Path.GetDirectoryName(db);  // as a user browses there, whatever folder Mono remembers
                 Timer browse = new Timer { Interval = 100 };
                 browse.Tick += (s, e) =>
                 {
