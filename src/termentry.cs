@@ -943,10 +943,10 @@ namespace ReportKing
         this.btnStreamAdd.Enabled = false;
         this.btnDeleteStream.Enabled = false;
 
-        this.combGrid.Columns[0].Visible = false;
-        this.combGrid.Columns[1].Visible = false;
+        this.houseGrid.Columns[0].Visible = false;
+        this.houseGrid.Columns[1].Visible = false;
 
-        this.combGrid.Columns[2].HeaderText = "House";
+        this.houseGrid.Columns[2].HeaderText = "House";
       }
       catch (System.ArgumentOutOfRangeException ert)
       {

@@ -91,6 +91,7 @@ namespace ReportKing.Tests
                 Ui.Find<Button>(te, "AddHouse").PerformClick();
                 Ui.Find<Button>(te, "btnViewHouses").PerformClick();
                 Assert.Equal(2, houses.Rows.Count);
+                Assert.Equal(new[] { "House" }, houses.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
                 Ui.ClickCell(houses, 1, 2);
                 Ui.Find<Button>(te, "btnDeleteHouse").PerformClick();
                 Assert.Equal(new object[] { "Nile" }, Column(db, "select dname from combs where descrition = 'House'"));
