@@ -416,7 +416,7 @@ namespace ReportKing
         ManagementObjectCollection moc = mc.GetInstances();
         foreach (ManagementObject mo in moc)
         {
-            string processCode = mo.Properties["processorID"].Value.ToString();
+            string processCode = System.Convert.ToString(mo.Properties["processorID"].Value);
 
             break;
         }
@@ -424,6 +424,7 @@ namespace ReportKing
         ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_BIOS");
         RegistryKey regiK;
         regiK = Registry.CurrentUser.CreateSubKey(@"Software\schdem\");
+        regiK.Close();
         admins.Text = userId.Text;
 
     }
@@ -622,6 +623,7 @@ namespace ReportKing
 
 
         }
+        myConn.Close();
     }
 
     private void login_FormClosing(object sender, FormClosingEventArgs e)

@@ -80,6 +80,12 @@ namespace ReportKing {
                 MessageBox.Show("You must select number of papers");
                 return;
             }
+            short limit;
+            if (!short.TryParse(uplimit.Text, out limit))
+            {
+                MessageBox.Show("You must enter a number for " + upl.Text);
+                return;
+            }
             // Tag holds the paper count chosen in papChoose ("One", "Two" or "Three") and picks
             // which table is saved; it is only set once a selection is made.
             if (this.Tag.ToString() == "One") 
@@ -90,13 +96,13 @@ namespace ReportKing {
                 // An empty cnum means a new row; cnum is filled only by clicking a grid row, so
                 // Clear switches back to adding.
                 if (cnum.Text == "") {
-                    // The new id is row count plus one, e.g. 4 rows gives cnum 5. If rows have
-                    // been deleted this can repeat an existing id.
+                    // The new id is row count plus one, e.g. 4 rows gives cnum 5, raised until no
+                    // row has it, since deleted rows leave gaps.
                     int foolk = mains.Tables["onemark"].Rows.Count + 1;
+                    while (mains.Tables["onemark"].Select("cnum = " + foolk).Length > 0) foolk++;
                     DataRow newRow = mains.Tables["onemark"].NewRow();
                     newRow["cnum"] = foolk;
-                    // Convert.ToInt16 throws on empty or non-numeric text and on values outside
-                    // -32768 to 32767.
+                    // uplimit was checked above to hold a number from -32768 to 32767.
                     newRow["result"] = Convert.ToInt16(uplimit.Text);
                     newRow["grade"] = grade.Text;
                     mains.Tables["onemark"].Rows.Add(newRow);
@@ -120,6 +126,7 @@ namespace ReportKing {
                     // The count covers both Two and Three rows in manyMrks, since they share a
                     // table; the grid filter only hides the other kind.
                     int foolk = mains.Tables["manyMrks"].Rows.Count + 1;
+                    while (mains.Tables["manyMrks"].Select("cnum = " + foolk).Length > 0) foolk++;
                     DataRow newRow = mains.Tables["manyMrks"].NewRow();
                     newRow["cnum"] = foolk;
                     newRow["uplimit"] = Convert.ToInt16(uplimit.Text);
@@ -145,6 +152,7 @@ namespace ReportKing {
                 if (cnum.Text == "") 
                 {
                     int foolk = mains.Tables["manyMrks"].Rows.Count + 1;
+                    while (mains.Tables["manyMrks"].Select("cnum = " + foolk).Length > 0) foolk++;
                     DataRow newRow = mains.Tables["manyMrks"].NewRow();
                     newRow["cnum"] = foolk;
                     newRow["uplimit"] = Convert.ToInt16(uplimit.Text);
@@ -223,6 +231,7 @@ namespace ReportKing {
 
         private void mangrid_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
             // Cell positions follow the column order of onepapergrade: 0 cnum, 1 result, 2 grade.
+            if (mangrid.CurrentRow == null) return;
             uplimit.Text = mangrid.CurrentRow.Cells[1].Value.ToString();
             grade.Text = mangrid.CurrentRow.Cells[2].Value.ToString();
             cnum.Text = mangrid.CurrentRow.Cells[0].Value.ToString();
@@ -239,6 +248,7 @@ namespace ReportKing {
         private void manysubs_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
             // Cell positions follow the column order of pepGrades: 0 cnum, 1 uplimit, 2 lolimit, 3
             // grade, with numpapers at 4.
+            if (manysubs.CurrentRow == null) return;
             uplimit.Text = manysubs.CurrentRow.Cells[1].Value.ToString();
             grade.Text = manysubs.CurrentRow.Cells[3].Value.ToString();
             cnum.Text = manysubs.CurrentRow.Cells[0].Value.ToString();

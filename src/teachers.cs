@@ -95,11 +95,16 @@ namespace ReportKing
 			// Cell indexes follow the column order of the teachers table: 0 tcode, 1 title, 2
 			// surname, 3 othernames, 4 qualifications, 5 initials, 6 gender. formatme relies on
 			// the same order.
+			if (teachview.CurrentRow == null)
+			{
+				return;
+			}
 			surname.Text = teachview.CurrentRow.Cells[2].Value.ToString();
 			othernames.Text = teachview.CurrentRow.Cells[3].Value.ToString();
 			int num = 0;
-			// The stored title is matched to its position in the list. If no entry matches, the
-			// previous selection is kept.
+			// The stored title is matched to its position in the list. If no entry matches, none
+			// is selected.
+			cmbtitle.SelectedIndex = -1;
 			foreach (string title in cmbtitle.Items)
 			{
 				if (teachview.CurrentRow.Cells[1].Value.ToString() == title)
@@ -112,6 +117,7 @@ namespace ReportKing
 			qualifications.Text = teachview.CurrentRow.Cells[4].Value.ToString();
 			initials.Text = teachview.CurrentRow.Cells[5].Value.ToString();
 			num = 0;
+			cmbGender.SelectedIndex = -1;
 			foreach (string gender in cmbGender.Items)
 			{
 				if (teachview.CurrentRow.Cells[6].Value.ToString() == gender)
@@ -166,6 +172,11 @@ namespace ReportKing
 			{
 				return;
 			}
+			if (surname.Text == "" || othernames.Text == "")
+			{
+				MessageBox.Show("Fill all fields");
+				return;
+			}
 			// The new code is the row count plus one, followed by a dash and the first letters of
 			// surname and other names. With 12 rows, "Banda" and "John" give "13-BJ". If that code
 			// is taken, the number is raised until a free one is found, e.g. "14-BJ".
@@ -200,9 +211,12 @@ namespace ReportKing
 				mains.Tables["teachers"].Rows.Add(dataRow);
 				takes.Update(mains, "teachers");
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				MessageBox.Show("Fill all fields");
+				// A row that was never added lacks a field; one that was added failed in the
+				// database, and is dropped so that no later update retries it.
+				MessageBox.Show(dataRow.RowState == DataRowState.Detached ? "Fill all fields" : ex.Message);
+				mains.Tables["teachers"].RejectChanges();
 				return;
 			}
 			btnClear.PerformClick();
@@ -232,8 +246,14 @@ namespace ReportKing
 			DataRow dataRow = array[0];
 			new OleDbCommandBuilder(takes);
 			dataRow.Delete();
-			takes.Update(mains, "teachers");
-			myConn.Close();
+			try
+			{
+				takes.Update(mains, "teachers");
+			}
+			finally
+			{
+				myConn.Close();
+			}
 			btnClear.PerformClick();
 		}
 
@@ -247,10 +267,10 @@ namespace ReportKing
 			cbAll = new OleDbCommandBuilder(takes);
 			DataRow[] array = mains.Tables["teachers"].Select("tCode = '" + tcode.Text + "'");
 			DataRow dataRow = array[0];
-			// SelectedItem is used here, while Add reads cmbtitle.Text. A title must therefore be
-			// picked from the list before updating.
-			dataRow["title"] = cmbtitle.SelectedItem.ToString();
-			dataRow["gender"] = cmbGender.SelectedItem.ToString();
+			// SelectedItem is used here, while Add reads cmbtitle.Text. A stored title or gender
+			// that is not in the list stays as it is until one is picked.
+			dataRow["title"] = cmbtitle.SelectedItem == null ? dataRow["title"] : cmbtitle.SelectedItem.ToString();
+			dataRow["gender"] = cmbGender.SelectedItem == null ? dataRow["gender"] : cmbGender.SelectedItem.ToString();
 			dataRow["surname"] = surname.Text;
 			dataRow["othernames"] = othernames.Text;
 			dataRow["qualifications"] = qualifications.Text;
@@ -274,6 +294,7 @@ namespace ReportKing
 				dataRow2["fulname"] = surname.Text + " " + othernames.Text;
 				master.Update(mains, "ctusers");
 			}
+			myConn.Close();
 			btnClear.PerformClick();
 		}
 

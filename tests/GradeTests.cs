@@ -36,5 +36,27 @@ namespace ReportKing.Tests
                 Assert.Equal(new object[] { 1L, 1L, "D2" }, Ui.Sql(db, "select * from onepapergrade").Rows.Cast<DataRow>().Single().ItemArray);
             });
         }
+
+        [Fact]
+        public void SaveGivesANewRowAFreeIdAndWantsANumber()
+        {
+            Ui.Run(db =>
+            {
+                Ui.Sql(db, "insert into onepapergrade values (2, 5, 'D2'); insert into pepGrades values (2, 9, 5, 'D1', 'Three')");
+                ptGrades pg = Ui.Click<ptGrades>(Ui.Click<gradefrm>(Ui.LogIn(), "btnGrades"), "btnSetGrades");
+                Ui.Find<ComboBox>(pg, "papChoose").SelectedItem = "One";
+                Ui.Find<TextBox>(pg, "grade").Text = "D1";
+                Assert.Equal(new[] { "You must enter a number for Result" }, Ui.Answer(() => Ui.Find<Button>(pg, "btnSave").PerformClick()));
+                Ui.Find<TextBox>(pg, "uplimit").Text = "1";
+                Ui.Find<Button>(pg, "btnSave").PerformClick();
+                Assert.Equal(new object[] { 2L, 3L }, Ui.Sql(db, "select cnum from onepapergrade order by cnum").Rows.Cast<DataRow>().Select(r => r[0]));
+
+                Ui.Find<ComboBox>(pg, "papChoose").SelectedItem = "Two";
+                Ui.Find<TextBox>(pg, "uplimit").Text = "8";
+                Ui.Find<TextBox>(pg, "lolimit").Text = "2";
+                Ui.Find<Button>(pg, "btnSave").PerformClick();
+                Assert.Equal(new object[] { 2L, 3L }, Ui.Sql(db, "select cnum from pepGrades order by cnum").Rows.Cast<DataRow>().Select(r => r[0]));
+            });
+        }
     }
 }

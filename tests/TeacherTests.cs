@@ -58,6 +58,8 @@ namespace ReportKing.Tests
                 teachers tc = OpenTeachers();
                 Fill(tc, "Mr.", "Banda", "John", null);
                 Assert.Equal(new[] { "Fill all fields" }, Ui.Answer(() => Ui.Find<Button>(tc, "btnAddTeacher").PerformClick()));
+                Fill(tc, "Mr.", "", "John", "M");
+                Assert.Equal(new[] { "Fill all fields" }, Ui.Answer(() => Ui.Find<Button>(tc, "btnAddTeacher").PerformClick()));
                 Assert.Equal(1, Ui.Sql(db, "select * from teachers").Rows.Count);
                 Ui.Find<Button>(tc, "btnClear").PerformClick();
                 Assert.Equal(new[] { "Select Teacher from List to update" }, Ui.Answer(() => Ui.Find<Button>(tc, "btnUpTecs").PerformClick()));
@@ -89,6 +91,22 @@ namespace ReportKing.Tests
                 Ui.ClickCell(grid, 0, 2);
                 Ui.Answer(() => Ui.Find<Button>(tc, "btnDelTeacher").PerformClick(), "Yes");
                 Assert.Empty(Ui.Sql(db, "select * from teachers where tcode = '2-BJ'").Rows);
+            });
+        }
+
+        [Fact]
+        public void UpdateKeepsATitleAndGenderThatAreNotInTheLists()
+        {
+            Ui.Run(db =>
+            {
+                Ui.Sql(db, "insert into teachers values ('2-BJ', 'Mr.', 'Banda', 'John', 'BEd', 'JB', 'M'), ('3-PA', '', 'Phiri', 'Ann', 'BEd', 'PA', '')");
+                teachers tc = OpenTeachers();
+                DataGridView grid = Ui.Find<DataGridView>(tc, "teachview");
+                Ui.ClickCell(grid, 0, 2);
+                Ui.ClickCell(grid, 1, 2);
+                Ui.Find<TextBox>(tc, "surname").Text = "Phiri-Banda";
+                Ui.Find<Button>(tc, "btnUpTecs").PerformClick();
+                Assert.Equal(new object[] { "", "Phiri-Banda", "" }, Ui.Sql(db, "select title, surname, gender from teachers where tcode = '3-PA'").Rows[0].ItemArray);
             });
         }
 
