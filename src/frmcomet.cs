@@ -199,9 +199,13 @@ namespace ReportKing
 			{
 				myCon.ExecuteNonQuery();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-					
+				myConn.Close();
+
+				MessageBox.Show(ex.Message);
+
+				return;
 			}
 
 			// The comet table must already exist in setComet, because DataTableCollection.Remove
@@ -231,10 +235,10 @@ namespace ReportKing
 			cometIs.Table = setComet.Tables["comet"];
 
 			// The values are joined into the filter text, so a quote inside a subject or stream
-			// name ends the string literal early.
+			// name is doubled to stay inside its string literal.
 			cometIs.RowFilter = "grade = '" + thegrade + 
-				"' and mclass = " + myclass + " and stream = '" + stream + 
-				"' and termCode ='" + theterm + "' and subname ='" + thesub + "'";
+				"' and mclass = " + myclass + " and stream = '" + stream.Replace("'", "''") + 
+				"' and termCode ='" + theterm + "' and subname ='" + thesub.Replace("'", "''") + "'";
 		
             cometGrid.DataSource = cometIs;
 
@@ -495,7 +499,9 @@ namespace ReportKing
             }
 
             // The selection handler is attached only after a click with class and stream chosen,
-            // so filling or clearing the list in code does not load grades.
+            // so filling or clearing the list in code does not load grades. It is detached first so
+            // that repeated clicks leave it attached once.
+            subcombo.SelectedIndexChanged -= new System.EventHandler(this.subcombo_SelectedIndexChanged);
             subcombo.SelectedIndexChanged += new System.EventHandler(this.subcombo_SelectedIndexChanged);
         }
 
@@ -505,6 +511,7 @@ namespace ReportKing
             // for a handler that is not attached does nothing.
             subcombo.SelectedIndexChanged -= new System.EventHandler(this.subcombo_SelectedIndexChanged);
 
+            strCombo.SelectedIndexChanged -= new System.EventHandler(this.strCombo_SelectedIndexChanged);
             strCombo.SelectedIndexChanged += new System.EventHandler(this.strCombo_SelectedIndexChanged);
 
             if (clCombo.SelectedIndex == -1)
@@ -561,8 +568,8 @@ namespace ReportKing
             grA.Fill(setComet, "gradetab");
 
             DataRow[] fileList = setComet.Tables["substake"].Select("mclass=" + int.Parse(this.clCombo.SelectedItem.ToString()) + 
-                " and stream ='" + strCombo.SelectedItem.ToString() + "' and subname ='" + 
-                 subcombo.SelectedItem.ToString() + "'");
+                " and stream ='" + strCombo.SelectedItem.ToString().Replace("'", "''") + "' and subname ='" + 
+                 subcombo.SelectedItem.ToString().Replace("'", "''") + "'");
 
             // This assumes substake has a row for the chosen class, stream and subject; an empty
             // result throws IndexOutOfRangeException.
@@ -661,8 +668,8 @@ namespace ReportKing
 
             cometIs.Table = setComet.Tables["gradetab"];
 
-            cometIs.RowFilter = "mclass = " + int.Parse(clCombo.SelectedItem.ToString()) + " and stream = '" + strCombo.SelectedItem.ToString() +
-                "' and subject = '" + subcombo.SelectedItem.ToString() +
+            cometIs.RowFilter = "mclass = " + int.Parse(clCombo.SelectedItem.ToString()) + " and stream = '" + strCombo.SelectedItem.ToString().Replace("'", "''") +
+                "' and subject = '" + subcombo.SelectedItem.ToString().Replace("'", "''") +
                 "' and termcode ='" + tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString() + "'";
 
             cometGrid.DataSource = cometIs;
@@ -769,7 +776,7 @@ namespace ReportKing
             this.subcombo.Text = "";
 
             DataRow[] takec = setComet.Tables["substake"].Select("mclass =" + int.Parse(clCombo.SelectedItem.ToString())
-                + " and stream = '" + strCombo.SelectedItem.ToString() + "'");
+                + " and stream = '" + strCombo.SelectedItem.ToString().Replace("'", "''") + "'");
 
              foreach (DataRow ret in takec)
             {
@@ -837,27 +844,32 @@ namespace ReportKing
 
             }
 
-            OleDbCommand myDeleteRemarks = new OleDbCommand(gradeDel,myConn);
+            try
+            {
+                OleDbCommand myDeleteRemarks = new OleDbCommand(gradeDel,myConn);
             
-            myDeleteRemarks.CommandType = CommandType.Text;
+                myDeleteRemarks.CommandType = CommandType.Text;
 
-            myDeleteRemarks.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
-            myDeleteRemarks.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
-            myDeleteRemarks.Parameters.AddWithValue("?", tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString());
+                myDeleteRemarks.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
+                myDeleteRemarks.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
+                myDeleteRemarks.Parameters.AddWithValue("?", tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString());
 
-            myDeleteRemarks.ExecuteNonQuery();
+                myDeleteRemarks.ExecuteNonQuery();
 
-            // gradetab is reloaded in full after the delete so the dataset does not keep rows that
-            // are gone from the table.
-            this.setComet.Tables.Remove("gradetab");
+                // gradetab is reloaded in full after the delete so the dataset does not keep rows that
+                // are gone from the table.
+                this.setComet.Tables.Remove("gradetab");
 
-            string gradorF = "select * from gradetab order by id";
+                string gradorF = "select * from gradetab order by id";
 
-            grA = new OleDbDataAdapter(gradorF, myConn);
+                grA = new OleDbDataAdapter(gradorF, myConn);
 
-            grA.Fill(setComet, "gradetab");
-
-            myConn.Close();
+                grA.Fill(setComet, "gradetab");
+            }
+            finally
+            {
+                myConn.Close();
+            }
 
             cometGrid.DataSource = null;
         }
@@ -1057,9 +1069,8 @@ namespace ReportKing
 
         private void btnOtherSteamGrade_Click(object sender, EventArgs e)
         {
-            // The stream is not filtered, so rows from every stream of this class and subject are
-            // fetched in id order.
-            string remoCopy = "select * from gradetab where termcode = ? and subject = ? and mclass =" +
+            // Rows from every other stream of this class and subject are fetched in id order.
+            string remoCopy = "select * from gradetab where termcode = ? and subject = ? and stream <> ? and mclass =" +
                 int.Parse(clCombo.SelectedItem.ToString()) +
                 " order by id";
 
@@ -1069,6 +1080,7 @@ namespace ReportKing
 
             mycpyGr.SelectCommand.Parameters.AddWithValue("?", tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString());
             mycpyGr.SelectCommand.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
+            mycpyGr.SelectCommand.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
 
             mycpyGr.Fill(CopyGradeRem);
 

@@ -711,86 +711,100 @@ namespace ReportKing
       }
       catch (System.Exception ert)
       {
+        // An existing term's row is stored already and its mark rows are refreshed below; a new
+        // term that could not be stored gets no mark rows.
+        if (fd.Length == 0)
+        {
+          subj.Tables["tterms"].Rows.Remove(rwy);
+          MessageBox.Show(ert.Message);
+          return;
+        }
       }
 
       String termid = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
 
       cbAll = new System.Data.OleDb.OleDbCommandBuilder(mike);
       myConn.Open();
-      foreach (System.Data.DataRow row in subj.Tables["students"].Rows)
+      try
       {
-        // The term code joins student ID, term name and current class with no separator. For
-        // example, student "S12" in class 3 for term 2 of 2012 gives "S12Term-2-20123". Delete
-        // Term relies on this when it matches "%Term-2-2012%" anywhere in the code.
-        string termcode = row["studentid"].ToString() + termid + row["curClass"].ToString();
+        foreach (System.Data.DataRow row in subj.Tables["students"].Rows)
+        {
+          // The term code joins student ID, term name and current class with no separator. For
+          // example, student "S12" in class 3 for term 2 of 2012 gives "S12Term-2-20123". Delete
+          // Term relies on this when it matches "%Term-2-2012%" anywhere in the code.
+          string termcode = row["studentid"].ToString() + termid + row["curClass"].ToString();
 
-        DataRow[] foundr = subj.Tables["subjects"].Select("termcode = '" + termcode + "'");
+          DataRow[] foundr = subj.Tables["subjects"].Select("termcode = '" + termcode + "'");
 
-        // Classes below 5 keep their marks in subjectGrades, and classes 5 and up in
-        // AlevelsubMarks with a combination. Convert.ToInt16 throws if curClass is empty or not
-        // numeric.
-        int rtp = Convert.ToInt16(row["curClass"].ToString());
-        if (rtp < 5)
-        {
-          // Only an exact single match counts as existing. In that case the stored stream is
-          // refreshed and the insert below is skipped. No match, or duplicate matches, falls
-          // through to an insert.
-          if (foundr.Length == 1)
+          // Classes below 5 keep their marks in subjectGrades, and classes 5 and up in
+          // AlevelsubMarks with a combination. Convert.ToInt16 throws if curClass is empty or not
+          // numeric.
+          int rtp = Convert.ToInt16(row["curClass"].ToString());
+          if (rtp < 5)
           {
-            // OLE DB parameters bind by position, not by name, so the AddWithValue order must
-            // follow the ? placeholders.
-            string updt = "update subjectgrades set stream = ? where termcode = ?";
-            OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
-            qwert.CommandType = CommandType.Text;
-            qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
-            qwert.Parameters.AddWithValue("@termcode", termcode);
-            qwert.ExecuteNonQuery();
-            continue;
+            // Only an exact single match counts as existing. In that case the stored stream is
+            // refreshed and the insert below is skipped. No match, or duplicate matches, falls
+            // through to an insert.
+            if (foundr.Length == 1)
+            {
+              // OLE DB parameters bind by position, not by name, so the AddWithValue order must
+              // follow the ? placeholders.
+              string updt = "update subjectgrades set stream = ? where termcode = ?";
+              OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
+              qwert.CommandType = CommandType.Text;
+              qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
+              qwert.Parameters.AddWithValue("@termcode", termcode);
+              qwert.ExecuteNonQuery();
+              continue;
+            }
           }
-        }
-        else
-        {
-          DataRow[] ageD = subj.Tables["AlevelsubMarks"].Select("termcode = '" + termcode + "'");
-          // For A-level rows, both stream and combination are refreshed on an existing record.
-          if (ageD.Length == 1)
+          else
           {
-            string updt = "update AlevelsubMarks set stream = ?,comb=? where termcode = ?";
-            OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
-            qwert.CommandType = CommandType.Text;
-            qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
-            qwert.Parameters.AddWithValue("@comb", row["comb"].ToString());
-            qwert.Parameters.AddWithValue("@termcode", termcode);
-            qwert.ExecuteNonQuery();
-            continue;
+            DataRow[] ageD = subj.Tables["AlevelsubMarks"].Select("termcode = '" + termcode + "'");
+            // For A-level rows, both stream and combination are refreshed on an existing record.
+            if (ageD.Length == 1)
+            {
+              string updt = "update AlevelsubMarks set stream = ?,comb=? where termcode = ?";
+              OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
+              qwert.CommandType = CommandType.Text;
+              qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
+              qwert.Parameters.AddWithValue("@comb", row["comb"].ToString());
+              qwert.Parameters.AddWithValue("@termcode", termcode);
+              qwert.ExecuteNonQuery();
+              continue;
+            }
           }
+          string mystr;
+          if (rtp    < 5)
+          {
+            mystr = "insert into subjectGrades (studentid,yostudkey,termcode,stream,house) values(?,?,?,?,?)";
+          }
+          else
+          {
+            mystr = "insert into AlevelsubMarks (studentid,yostudkey,termcode,stream,house,comb) values(?,?,?,?,?,?)";
+          }
+          OleDbCommand cmd = new OleDbCommand();
+          cmd.CommandType = CommandType.Text;
+          cmd.CommandText = mystr;
+          cmd.Connection = myConn;
+          cmd.Parameters.AddWithValue("@studentid", row["studentID"].ToString());
+          cmd.Parameters.AddWithValue("@yostudkey", row["yostudkey"].ToString());
+          cmd.Parameters.AddWithValue("@termcode", termcode);
+          cmd.Parameters.AddWithValue("@stream", row["stream"].ToString());
+          cmd.Parameters.AddWithValue("@house", row["House"].ToString());
+          // The A-level insert has a sixth placeholder for comb, so this parameter is added only in
+          // that branch. It must stay last to line up with the column list.
+          if (rtp >= 5)
+          {
+            cmd.Parameters.AddWithValue("@comb", row["comb"].ToString());
+          }
+          cmd.ExecuteNonQuery();
         }
-        string mystr;
-        if (rtp    < 5)
-        {
-          mystr = "insert into subjectGrades (studentid,yostudkey,termcode,stream,house) values(?,?,?,?,?)";
-        }
-        else
-        {
-          mystr = "insert into AlevelsubMarks (studentid,yostudkey,termcode,stream,house,comb) values(?,?,?,?,?,?)";
-        }
-        OleDbCommand cmd = new OleDbCommand();
-        cmd.CommandType = CommandType.Text;
-        cmd.CommandText = mystr;
-        cmd.Connection = myConn;
-        cmd.Parameters.AddWithValue("@studentid", row["studentID"].ToString());
-        cmd.Parameters.AddWithValue("@yostudkey", row["yostudkey"].ToString());
-        cmd.Parameters.AddWithValue("@termcode", termcode);
-        cmd.Parameters.AddWithValue("@stream", row["stream"].ToString());
-        cmd.Parameters.AddWithValue("@house", row["House"].ToString());
-        // The A-level insert has a sixth placeholder for comb, so this parameter is added only in
-        // that branch. It must stay last to line up with the column list.
-        if (rtp >= 5)
-        {
-          cmd.Parameters.AddWithValue("@comb", row["comb"].ToString());
-        }
-        cmd.ExecuteNonQuery();
       }
-      myConn.Close();
+      finally
+      {
+        myConn.Close();
+      }
       // The DataSet is rebuilt so the next duplicate check and the grid see the rows just written.
       // Fillthem opens the connection itself, so the connection must be closed before this call.
       subj = new System.Data.DataSet();
@@ -861,46 +875,51 @@ namespace ReportKing
       catch (System.Exception er)
       {
       }
-      // The term to delete is read from column 0 of the selected grid row. This throws if no row
-      // is current.
-      string termname = termgrid.CurrentRow.Cells[0].Value.ToString();
+      try
+      {
+        // The term to delete is read from column 0 of the selected grid row. This throws if no row
+        // is current.
+        string termname = termgrid.CurrentRow.Cells[0].Value.ToString();
 
-      string chka = "delete from subjectgrades where termcode like ?";
-      OleDbCommand cmdDel = new OleDbCommand(chka, myConn);
-      cmdDel.CommandType = CommandType.Text;
-      // The LIKE pattern removes every mark row whose term code contains the term name, across all
-      // students and classes.
-      cmdDel.Parameters.AddWithValue("@termcode", "%" + termname + "%");
-      cmdDel.ExecuteNonQuery();
+        string chka = "delete from subjectgrades where termcode like ?";
+        OleDbCommand cmdDel = new OleDbCommand(chka, myConn);
+        cmdDel.CommandType = CommandType.Text;
+        // The LIKE pattern removes every mark row whose term code contains the term name, across all
+        // students and classes.
+        cmdDel.Parameters.AddWithValue("@termcode", "%" + termname + "%");
+        cmdDel.ExecuteNonQuery();
 
-      chka = "delete from AlevelsubMarks where termcode like ?";
-      OleDbCommand cmdDell = new OleDbCommand(chka, myConn);
-      cmdDell.CommandType = CommandType.Text;
-      cmdDell.Parameters.AddWithValue("@termcode", "%" + termname + "%");
-      cmdDell.ExecuteNonQuery();
+        chka = "delete from AlevelsubMarks where termcode like ?";
+        OleDbCommand cmdDell = new OleDbCommand(chka, myConn);
+        cmdDell.CommandType = CommandType.Text;
+        cmdDell.Parameters.AddWithValue("@termcode", "%" + termname + "%");
+        cmdDell.ExecuteNonQuery();
 
-      // The cached tables are dropped before refilling. Fill into an existing table would merge
-      // with the stale rows instead of replacing them.
-      subj.Tables.Remove("tterms");
-      subj.Tables.Remove("subjects");
+        // The cached tables are dropped before refilling. Fill into an existing table would merge
+        // with the stale rows instead of replacing them.
+        subj.Tables.Remove("tterms");
+        subj.Tables.Remove("subjects");
       
 
-      string dte = "delete from codegot where termName = ?";
-      System.Data.OleDb.OleDbCommand cmdDelete = new System.Data.OleDb.OleDbCommand(dte, myConn);
-      cmdDelete.CommandType = CommandType.Text;
-      cmdDelete.Parameters.AddWithValue("@termName", termname);
-      cmdDelete.ExecuteNonQuery();
+        string dte = "delete from codegot where termName = ?";
+        System.Data.OleDb.OleDbCommand cmdDelete = new System.Data.OleDb.OleDbCommand(dte, myConn);
+        cmdDelete.CommandType = CommandType.Text;
+        cmdDelete.Parameters.AddWithValue("@termName", termname);
+        cmdDelete.ExecuteNonQuery();
 
-      string mst = "select * from codegot";
-      this.subApt = new System.Data.OleDb.OleDbDataAdapter(mst, myConn);
-      this.subApt.Fill(this.subj, "tterms");
-      this.termgrid.DataSource = this.subj.Tables["tterms"];
+        string mst = "select * from codegot";
+        this.subApt = new System.Data.OleDb.OleDbDataAdapter(mst, myConn);
+        this.subApt.Fill(this.subj, "tterms");
+        this.termgrid.DataSource = this.subj.Tables["tterms"];
 
-      string mysel = "select * from subjectGrades";
-      this.mike = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
-      this.mike.Fill(this.subj, "subjects");
-
-      myConn.Close();
+        string mysel = "select * from subjectGrades";
+        this.mike = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
+        this.mike.Fill(this.subj, "subjects");
+      }
+      finally
+      {
+        myConn.Close();
+      }
       fmatGrid();
     }
 
@@ -1149,9 +1168,10 @@ namespace ReportKing
       {
         return;
       }
-      // An empty box passes so focus can leave it. Otherwise the year must lie in 2011..2016
-      // inclusive. Convert.ToInt32 throws on non-numeric text.
-      if ((Convert.ToInt32(this.tyear.Text) < 2011) | (Convert.ToInt32(this.tyear.Text) > 2016))
+      // An empty box passes so focus can leave it. Otherwise the year must be a number from 2011
+      // to 2016 inclusive.
+      int year;
+      if (!int.TryParse(this.tyear.Text, out year) | (year < 2011) | (year > 2016))
       {
         this.termerror.SetIconAlignment((Control)sender, ErrorIconAlignment.MiddleRight);
         this.termerror.SetError((Control)sender, "Yesr Must be between 2011 and 2016");
@@ -1178,91 +1198,114 @@ namespace ReportKing
       }
 
       myConn.Open();
-      string dte = "delete from students where curClass = 6 or curClass = 4";
-      OleDbCommand cmdDelete = new OleDbCommand(dte, myConn);
-      cmdDelete.CommandType = CommandType.Text;
-      cmdDelete.ExecuteNonQuery();
-
-      System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand("promos", myConn);
-      cmd.CommandType = System.Data.CommandType.StoredProcedure;
-      cmd.ExecuteNonQuery();
-
-      OleDbCommand jed = new OleDbCommand();
-      jed.Connection = myConn;
-      jed.CommandType = CommandType.StoredProcedure;
-      jed.CommandText = "subjectNoStuds";
-      OleDbDataAdapter imro = new OleDbDataAdapter(jed);
-      DataTable ert = new DataTable();
-
-      imro.Fill(ert);
-
-      foreach (DataRow snds in ert.Rows)
+      // Every step runs in one transaction, so a step that fails undoes the steps before it.
+      OleDbTransaction tx = myConn.BeginTransaction();
+      try
       {
-        // Each student returned by subjectNoStuds loses all O-level mark rows, whatever the term.
-        string chk = "delete from subjectgrades where studentid =?";
-        OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
-        cmdErt.CommandType = CommandType.Text;
-        cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
-        cmdErt.ExecuteNonQuery();
+        string dte = "delete from students where curClass = 6 or curClass = 4";
+        OleDbCommand cmdDelete = new OleDbCommand(dte, myConn);
+        cmdDelete.CommandType = CommandType.Text;
+        cmdDelete.Transaction = tx;
+        cmdDelete.ExecuteNonQuery();
+
+        System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand("promos", myConn);
+        cmd.CommandType = System.Data.CommandType.StoredProcedure;
+        cmd.Transaction = tx;
+        cmd.ExecuteNonQuery();
+
+        OleDbCommand jed = new OleDbCommand();
+        jed.Connection = myConn;
+        jed.CommandType = CommandType.StoredProcedure;
+        jed.CommandText = "subjectNoStuds";
+        jed.Transaction = tx;
+        OleDbDataAdapter imro = new OleDbDataAdapter(jed);
+        DataTable ert = new DataTable();
+
+        imro.Fill(ert);
+
+        foreach (DataRow snds in ert.Rows)
+        {
+          // Each student returned by subjectNoStuds loses all O-level mark rows, whatever the term.
+          string chk = "delete from subjectgrades where studentid =?";
+          OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
+          cmdErt.CommandType = CommandType.Text;
+          cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
+          cmdErt.Transaction = tx;
+          cmdErt.ExecuteNonQuery();
+        }
+
+        jed = new OleDbCommand();
+        jed.Connection = myConn;
+        jed.CommandType = CommandType.StoredProcedure;
+        jed.CommandText = "alevartsgradeNoStudents";
+        jed.Transaction = tx;
+        imro = new OleDbDataAdapter(jed);
+        ert = new DataTable();
+
+        imro.Fill(ert);
+
+        foreach (DataRow snds in ert.Rows)
+        {
+          string chk = "delete from AlevelsubMarks where studentid =?";
+          OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
+          cmdErt.CommandType = CommandType.Text;
+          cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
+          cmdErt.Transaction = tx;
+          cmdErt.ExecuteNonQuery();
+        }
+
+        // promcompare is cleared so the two termcode procedures start from an empty table.
+        string dee = "delete from promcompare";
+        jed = new OleDbCommand(dee, myConn);
+        jed.CommandType = CommandType.Text;
+        jed.Transaction = tx;
+        jed.ExecuteNonQuery();
+
+        jed = new OleDbCommand();
+        jed.Connection = myConn;
+        jed.CommandType = CommandType.StoredProcedure;
+        jed.CommandText = "AddOlevelTermcode";
+        jed.Transaction = tx;
+        jed.ExecuteNonQuery();
+
+        jed = new OleDbCommand();
+        jed.Connection = myConn;
+        jed.CommandType = CommandType.StoredProcedure;
+        jed.CommandText = "addAlevelTermcode";
+        jed.Transaction = tx;
+        jed.ExecuteNonQuery();
+
+        jed = new OleDbCommand();
+        jed.Connection = myConn;
+        jed.CommandType = CommandType.StoredProcedure;
+        jed.CommandText = "subcomTabWithoutMatchingpromcompare";
+        jed.Transaction = tx;
+        imro = new OleDbDataAdapter(jed);
+        ert = new DataTable();
+        imro.Fill(ert);
+
+
+        foreach (DataRow snds in ert.Rows)
+        {
+          string chk = "delete from subcomtab where termcode =?";
+
+          OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
+          cmdErt.CommandType = CommandType.Text;
+          cmdErt.Parameters.AddWithValue("@termcode", snds["termcode"].ToString());
+          cmdErt.Transaction = tx;
+          cmdErt.ExecuteNonQuery();
+        }
+        tx.Commit();
       }
-
-      jed = new OleDbCommand();
-      jed.Connection = myConn;
-      jed.CommandType = CommandType.StoredProcedure;
-      jed.CommandText = "alevartsgradeNoStudents";
-      imro = new OleDbDataAdapter(jed);
-      ert = new DataTable();
-
-      imro.Fill(ert);
-
-      foreach (DataRow snds in ert.Rows)
+      catch (System.Exception)
       {
-        string chk = "delete from AlevelsubMarks where studentid =?";
-        OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
-        cmdErt.CommandType = CommandType.Text;
-        cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
-        cmdErt.ExecuteNonQuery();
+        tx.Rollback();
+        throw;
       }
-
-      // promcompare is cleared so the two termcode procedures start from an empty table.
-      string dee = "delete from promcompare";
-      jed = new OleDbCommand(dee, myConn);
-      jed.CommandType = CommandType.Text;
-      jed.ExecuteNonQuery();
-
-      jed = new OleDbCommand();
-      jed.Connection = myConn;
-      jed.CommandType = CommandType.StoredProcedure;
-      jed.CommandText = "AddOlevelTermcode";
-      jed.ExecuteNonQuery();
-
-      jed = new OleDbCommand();
-      jed.Connection = myConn;
-      jed.CommandType = CommandType.StoredProcedure;
-      jed.CommandText = "addAlevelTermcode";
-      jed.ExecuteNonQuery();
-
-      jed = new OleDbCommand();
-      jed.Connection = myConn;
-      jed.CommandType = CommandType.StoredProcedure;
-      jed.CommandText = "subcomTabWithoutMatchingpromcompare";
-      imro = new OleDbDataAdapter(jed);
-      ert = new DataTable();
-      imro.Fill(ert);
-
-
-      foreach (DataRow snds in ert.Rows)
+      finally
       {
-        string chk = "delete from subcomtab where termcode =?";
-
-        OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
-        cmdErt.CommandType = CommandType.Text;
-        cmdErt.Parameters.AddWithValue("@termcode", snds["termcode"].ToString());
-        cmdErt.ExecuteNonQuery();
+        myConn.Close();
       }
-
-
-      myConn.Close();
     }
 
     private void cmbAdd_Click(object sender, System.EventArgs e)

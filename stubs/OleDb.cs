@@ -15,9 +15,27 @@ namespace System.Data.OleDb
         public OleDbException(string message, Exception inner) : base(message, inner) { }
     }
 
+    public class OleDbTransaction : DbTransaction
+    {
+        internal readonly SqliteTransaction Inner;
+        private readonly OleDbConnection connection;
+
+        internal OleDbTransaction(OleDbConnection connection)
+        {
+            this.connection = connection;
+            Inner = connection.Inner.BeginTransaction();
+        }
+
+        public override void Commit() { Inner.Commit(); connection.Pending = null; }
+        public override void Rollback() { Inner.Rollback(); connection.Pending = null; }
+        protected override DbConnection DbConnection { get { return connection; } }
+        public override IsolationLevel IsolationLevel { get { return IsolationLevel.Serializable; } }
+    }
+
     public class OleDbConnection : DbConnection
     {
         internal SqliteConnection Inner;
+        internal OleDbTransaction Pending;
         private string connectionString = "";
 
         public OleDbConnection() { }
@@ -68,6 +86,7 @@ namespace System.Data.OleDb
             {
                 Inner.Dispose();
                 Inner = null;
+                Pending = null;
             }
         }
 
@@ -79,7 +98,13 @@ namespace System.Data.OleDb
         public override string Database { get { return ""; } }
         public override string ServerVersion { get { return "SQLite"; } }
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
-        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
+        public new OleDbTransaction BeginTransaction() { return (OleDbTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
+
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            Pending = new OleDbTransaction(this);
+            return Pending;
+        }
         protected override DbCommand CreateDbCommand() { return new OleDbCommand("", this); }
     }
 
@@ -152,6 +177,11 @@ namespace System.Data.OleDb
             if (Connection == null || Connection.Inner == null)
             {
                 throw new InvalidOperationException("The connection is not open.");
+            }
+            // As OLE DB does, a command on a connection with a pending transaction must carry it.
+            if (Connection.Pending != DbTransaction)
+            {
+                throw new InvalidOperationException("The command's transaction is not the connection's pending transaction.");
             }
             string sql = CommandText;
             if (CommandType == CommandType.StoredProcedure)

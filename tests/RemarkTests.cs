@@ -84,6 +84,13 @@ namespace ReportKing.Tests
                 Assert.Equal(9, grid.Rows.Count);
                 Choose(fc, "Term-2-2013", "East");
                 Assert.Equal(9, Ui.Sql(db, "select * from gradetab").Rows.Count);
+
+                Pick(Ui.Find<ComboBox>(fc, "strCombo"), "West");
+                int loads = 0;
+                grid.DataSourceChanged += (s, e) => loads++;
+                Ui.MouseClick(Ui.Find<ComboBox>(fc, "subcombo"));
+                Pick(Ui.Find<ComboBox>(fc, "subcombo"), "Maths");
+                Assert.Equal(1, loads);
             });
         }
 

@@ -53,6 +53,11 @@ namespace ReportKing.Tests
             {
                 termentry te = OpenTerms(db);
                 Assert.Equal(new[] { "Enter four digit year" }, AddTerm(te, "201", "1"));
+                TextBox year = Ui.Find<TextBox>(te, "tyear");
+                year.Text = "20ab";
+                System.ComponentModel.CancelEventArgs leave = new System.ComponentModel.CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(year, new object[] { leave });
+                Assert.True(leave.Cancel);
                 Ui.Find<ComboBox>(te, "tnum").SelectedIndex = -1;
                 Ui.Find<TextBox>(te, "tyear").Text = "2013";
                 Assert.Equal(new[] { "Select Term and Year." }, Ui.Answer(() => Ui.Find<Button>(te, "addTerm").PerformClick()));
