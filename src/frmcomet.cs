@@ -866,6 +866,10 @@ namespace ReportKing
 
                 grA.Fill(setComet, "gradetab");
             }
+            catch(NullReferenceException)
+            {
+                MessageBox.Show("Select all from the dropdown lists");
+            }
             finally
             {
                 myConn.Close();
@@ -886,7 +890,13 @@ namespace ReportKing
 
         private void btnSaveRemark_Click(object sender, EventArgs e)
         {
-           
+            if (tCombo.SelectedIndex == -1 || subcombo.SelectedIndex == -1)
+            {
+                MessageBox.Show("Select all from the dropdown lists");
+
+                return;
+            }
+
             int myChk = 0;
 
             foreach (DataGridViewRow row in this.cometGrid.Rows)
@@ -960,8 +970,8 @@ namespace ReportKing
 
             // Rows are matched to grid rows by position, so the grade rows and the grid must be in
             // the same order and have the same count.
-            DataRow[] tak = gRem.Select("stream ='" + strCombo.SelectedItem.ToString() + "' and subject = '" +
-                       subcombo.SelectedItem.ToString() + "' and termcode ='" + tCombo.SelectedItem.ToString() +
+            DataRow[] tak = gRem.Select("stream ='" + strCombo.SelectedItem.ToString().Replace("'", "''") + "' and subject = '" +
+                       subcombo.SelectedItem.ToString().Replace("'", "''") + "' and termcode ='" + tCombo.SelectedItem.ToString() +
                         clCombo.SelectedItem.ToString() + "'");
 
             OleDbCommandBuilder micol = new OleDbCommandBuilder(grA);
@@ -1069,6 +1079,13 @@ namespace ReportKing
 
         private void btnOtherSteamGrade_Click(object sender, EventArgs e)
         {
+            if (tCombo.SelectedIndex == -1 || subcombo.SelectedIndex == -1)
+            {
+                MessageBox.Show("Select all from the dropdown lists");
+
+                return;
+            }
+
             // Rows from every other stream of this class and subject are fetched in id order.
             string remoCopy = "select * from gradetab where termcode = ? and subject = ? and stream <> ? and mclass =" +
                 int.Parse(clCombo.SelectedItem.ToString()) +

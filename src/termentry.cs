@@ -877,8 +877,12 @@ namespace ReportKing
       }
       try
       {
-        // The term to delete is read from column 0 of the selected grid row. This throws if no row
-        // is current.
+        // The term to delete is read from column 0 of the selected grid row.
+        if (termgrid.CurrentRow == null)
+        {
+          MessageBox.Show("Select Term to delete");
+          return;
+        }
         string termname = termgrid.CurrentRow.Cells[0].Value.ToString();
 
         string chka = "delete from subjectgrades where termcode like ?";
@@ -1142,10 +1146,18 @@ namespace ReportKing
 
     private void btnDeleteComb_Click(object sender, System.EventArgs e)
     {
+      if (this.houseGrid.CurrentRow == null)
+      {
+        return;
+      }
       this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.mycombs);
 
       System.Data.DataRow[] fdi = subj.Tables["combing"].Select("combs = '" + this.houseGrid.CurrentRow.Cells[1].Value.ToString() + "'");
-      // fdi[0] throws if the selected combination is not in the cached table.
+      // The selected row is not a combination while the grid shows houses.
+      if (fdi.Length == 0)
+      {
+        return;
+      }
       DataRow rwy = fdi[0];
       rwy.Delete();
       this.mycombs.Update(this.subj, "combing");
@@ -1331,6 +1343,11 @@ namespace ReportKing
 
     private void btnAddCmbsub_Click(object sender, System.EventArgs e)
     {
+      // A subject from the dropdown and a combination clicked in the house grid are both needed.
+      if (this.subcombo.SelectedIndex == -1 || this.houseGrid.CurrentRow == null)
+      {
+        return;
+      }
       subj.EnforceConstraints = false;
       // Detail rows are renumbered from 1 in the same way, and the new row takes the next number.
       this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.mycmbDets);
@@ -1341,8 +1358,7 @@ namespace ReportKing
         j++;
 
       }
-      // SelectedItem is null when nothing is chosen in the dropdown, and fd[0] needs the subject
-      // to exist in subsoffered.
+      // fd[0] needs the subject to exist in subsoffered.
       DataRow[] fd = subj.Tables["subsoffered"].Select("subname ='" + this.subcombo.SelectedItem.ToString() + "'");
       DataRow rwe = fd[0];
       string ert = rwe["filname"].ToString();

@@ -114,8 +114,9 @@ namespace ReportKing.Tests
         {
             Ui.Run(db =>
             {
-                DataGridView grid = Choose(OpenRemarks(db), "Term-2-2013", "East");
-                frmcomet fc = (frmcomet)grid.FindForm();
+                frmcomet fc = OpenRemarks(db);
+                Assert.Equal(new[] { "Select all from the dropdown lists" }, Press(fc, "btnSaveRemark"));
+                DataGridView grid = Choose(fc, "Term-2-2013", "East");
                 Assert.Equal(new[] { "Fill in all the remarks and limits" }, Press(fc, "btnSaveRemark"));
                 TypeAll(grid, "Good");
                 Type(grid, 3, 5, "60");
@@ -131,8 +132,9 @@ namespace ReportKing.Tests
         {
             Ui.Run(db =>
             {
-                DataGridView grid = Choose(OpenRemarks(db), "Term-1-2013", "East");
-                frmcomet fc = (frmcomet)grid.FindForm();
+                frmcomet fc = OpenRemarks(db);
+                Assert.Equal(new[] { "Select all from the dropdown lists" }, Press(fc, "btnOtherSteamGrade"));
+                DataGridView grid = Choose(fc, "Term-1-2013", "East");
                 TypeAll(grid, "Old");
                 Press(fc, "btnSaveRemark");
 
@@ -159,6 +161,7 @@ namespace ReportKing.Tests
             Ui.Run(db =>
             {
                 frmcomet fc = OpenRemarks(db);
+                Assert.Equal(new[] { "Select all from the dropdown lists" }, Press(fc, "btnDelete"));
                 Choose(fc, "Term-2-2013", "West");
                 Choose(fc, "Term-2-2013", "East");
                 Press(fc, "btnDelete");

@@ -71,6 +71,7 @@ namespace ReportKing.Tests
             Ui.Run(db =>
             {
                 termentry te = OpenTerms(db);
+                Assert.Equal(new[] { "Select Term to delete" }, Ui.Answer(() => Ui.Find<Button>(te, "DelTerm").PerformClick(), "Yes").Skip(1));
                 AddTerm(te, "2013", "1");
                 AddTerm(te, "2013", "2");
                 DataGridView grid = Ui.Find<DataGridView>(te, "termgrid");
@@ -94,6 +95,8 @@ namespace ReportKing.Tests
                 Ui.Find<Button>(te, "AddHouse").PerformClick();
                 Ui.Find<TextBox>(te, "house").Text = "Congo";
                 Ui.Find<Button>(te, "AddHouse").PerformClick();
+                Ui.ClickCell(houses, 0, 2);
+                Ui.Find<Button>(te, "btnDeleteComb").PerformClick();
                 Ui.Find<Button>(te, "btnViewHouses").PerformClick();
                 Assert.Equal(2, houses.Rows.Count);
                 Assert.Equal(new[] { "House" }, houses.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
@@ -131,6 +134,8 @@ namespace ReportKing.Tests
                 termentry te = OpenTerms(db);
                 TextBox box = Ui.Find<TextBox>(te, "cmbAdd");
                 DataGridView grid = Ui.Find<DataGridView>(te, "houseGrid");
+                Ui.Find<Button>(te, "btnDeleteComb").PerformClick();
+                Ui.Find<Button>(te, "btnAddCmbsub").PerformClick();
                 Type(box, "PCM");
                 Assert.Empty(Ui.Answer(() => Ui.Find<Button>(te, "btnComb").PerformClick()));
                 Assert.Equal(new object[] { 1L, 2L, 3L }, Column(db, "select numbs from combing order by numbs"));
