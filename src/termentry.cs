@@ -46,9 +46,9 @@ namespace ReportKing
     private System.Windows.Forms.ComboBox subcombo;
 
     private System.Data.OleDb.OleDbConnection myConn;
-    private System.Data.OleDb.OleDbDataAdapter subApt;
-    private System.Data.OleDb.OleDbDataAdapter tele, mike, Dhouse, Dstream, highs, mycombs, mycmbDets;
-    private System.Data.DataView eka;
+    private System.Data.OleDb.OleDbDataAdapter termsApt;
+    private System.Data.OleDb.OleDbDataAdapter studentsApt, oLevelMarksApt, housesApt, combsApt, aLevelMarksApt, mycombs, mycmbDets;
+    private System.Data.DataView combsView;
     string pat;
     private System.Data.DataSet subj;
     System.Data.OleDb.OleDbCommandBuilder cbAll;
@@ -607,53 +607,53 @@ namespace ReportKing
       myConn.Open();
 
       string mysel = "select * from codegot";
-      this.subApt = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
-      this.subApt.Fill(this.subj, "tterms");
+      this.termsApt = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
+      this.termsApt.Fill(this.subj, "tterms");
       this.termgrid.DataSource = this.subj.Tables["tterms"];
       this.fmatGrid();
 
-      string arted = "select * from students";
-      this.tele = new System.Data.OleDb.OleDbDataAdapter(arted, myConn);
-      this.tele.Fill(this.subj, "students");
+      string studentsQuery = "select * from students";
+      this.studentsApt = new System.Data.OleDb.OleDbDataAdapter(studentsQuery, myConn);
+      this.studentsApt.Fill(this.subj, "students");
 
-      string merk = "select * from subjectGrades";
-      this.mike = new System.Data.OleDb.OleDbDataAdapter(merk, myConn);
-      this.mike.Fill(this.subj, "subjects");
+      string query = "select * from subjectGrades";
+      this.oLevelMarksApt = new System.Data.OleDb.OleDbDataAdapter(query, myConn);
+      this.oLevelMarksApt.Fill(this.subj, "subjects");
 
-      string your = "select * from AlevelsubMarks";
-      this.highs = new System.Data.OleDb.OleDbDataAdapter(your, myConn);
-      this.highs.Fill(this.subj, "AlevelsubMarks");
+      string aLevelQuery = "select * from AlevelsubMarks";
+      this.aLevelMarksApt = new System.Data.OleDb.OleDbDataAdapter(aLevelQuery, myConn);
+      this.aLevelMarksApt.Fill(this.subj, "AlevelsubMarks");
 
-      merk = "select * from houses";
-      this.Dhouse = new System.Data.OleDb.OleDbDataAdapter(merk, myConn);
-      this.Dhouse.Fill(this.subj, "houses");
+      query = "select * from houses";
+      this.housesApt = new System.Data.OleDb.OleDbDataAdapter(query, myConn);
+      this.housesApt.Fill(this.subj, "houses");
 
-      merk = "select * from combs";
-      this.Dstream = new System.Data.OleDb.OleDbDataAdapter(merk, myConn);
-      this.Dstream.Fill(this.subj, "combs");
+      query = "select * from combs";
+      this.combsApt = new System.Data.OleDb.OleDbDataAdapter(query, myConn);
+      this.combsApt.Fill(this.subj, "combs");
 
       // combing and combDetails are filled in numbs order because the add and delete handlers
       // renumber numbs from 1 in row order.
-      merk = "select * from combing order by numbs";
-      this.mycombs = new System.Data.OleDb.OleDbDataAdapter(merk, myConn);
+      query = "select * from combing order by numbs";
+      this.mycombs = new System.Data.OleDb.OleDbDataAdapter(query, myConn);
       this.mycombs.Fill(this.subj, "combing");
 
-      merk = "select * from combDetails order by numbs";
-      this.mycmbDets = new System.Data.OleDb.OleDbDataAdapter(merk, myConn);
+      query = "select * from combDetails order by numbs";
+      this.mycmbDets = new System.Data.OleDb.OleDbDataAdapter(query, myConn);
       this.mycmbDets.Fill(this.subj, "combDetails");
 
       // Only subjects with vcore 'A' are loaded. These feed the subject dropdown for combinations.
-      string yaya = "select subname,filname from subsoffered where vcore ='A'";
-      System.Data.OleDb.OleDbDataAdapter itsok = new System.Data.OleDb.OleDbDataAdapter(yaya, myConn);
-      itsok.Fill(this.subj, "subsoffered");
+      string subjectsQuery = "select subname,filname from subsoffered where vcore ='A'";
+      System.Data.OleDb.OleDbDataAdapter subjectsApt = new System.Data.OleDb.OleDbDataAdapter(subjectsQuery, myConn);
+      subjectsApt.Fill(this.subj, "subsoffered");
 
 
-      this.eka = new System.Data.DataView();
-      this.eka.Table = this.subj.Tables["combs"];
+      this.combsView = new System.Data.DataView();
+      this.combsView.Table = this.subj.Tables["combs"];
       // DataView string comparison ignores case unless the table's CaseSensitive is set. That is
       // why 'House' here and 'house' in btnViewHouses select the same rows.
-      this.eka.RowFilter = "descrition = 'House'";
-      this.houseGrid.DataSource = this.eka;
+      this.combsView.RowFilter = "descrition = 'House'";
+      this.houseGrid.DataSource = this.combsView;
       this.btnStreamAdd.Enabled = false;
       this.btnDeleteStream.Enabled = false;
       // Column indices assume the column order of combs, with the name in column 2, which is also
@@ -686,10 +686,10 @@ namespace ReportKing
         MessageBox.Show("Select Term and Year.", "Report King Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
         return;
       }
-      DataTable shd = this.subj.Tables["tterms"];
+      DataTable terms = this.subj.Tables["tterms"];
       // The term name is built as "Term-" + term number + "-" + year, e.g. "Term-1-2013". The same
       // format is used for the stored termName and for the term codes.
-      DataRow[] fd = shd.Select("termName = 'Term-" + this.tnum.SelectedItem.ToString() + "-" + this.tyear.Text + "'");
+      DataRow[] fd = terms.Select("termName = 'Term-" + this.tnum.SelectedItem.ToString() + "-" + this.tyear.Text + "'");
        
       if (fd.Length > 0)
       {
@@ -697,17 +697,17 @@ namespace ReportKing
    
       }
 
-      // The command builder derives the INSERT for subApt from its select statement. It must exist
+      // The command builder derives the INSERT for termsApt from its select statement. It must exist
       // before Update, or the adapter has no insert command.
-      cbAll = new System.Data.OleDb.OleDbCommandBuilder(subApt);      
-      DataRow rwy = subj.Tables["tterms"].NewRow();
-      rwy["termName"] = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
-      rwy["setFees"] = "Yes";
-      subj.Tables["tterms"].Rows.Add(rwy);
+      cbAll = new System.Data.OleDb.OleDbCommandBuilder(termsApt);      
+      DataRow termRow = subj.Tables["tterms"].NewRow();
+      termRow["termName"] = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
+      termRow["setFees"] = "Yes";
+      subj.Tables["tterms"].Rows.Add(termRow);
 
       try
       {
-        this.subApt.Update(this.subj, "tterms");
+        this.termsApt.Update(this.subj, "tterms");
       }
       catch (System.Exception ert)
       {
@@ -715,7 +715,7 @@ namespace ReportKing
         // term that could not be stored gets no mark rows.
         if (fd.Length == 0)
         {
-          subj.Tables["tterms"].Rows.Remove(rwy);
+          subj.Tables["tterms"].Rows.Remove(termRow);
           MessageBox.Show(ert.Message);
           return;
         }
@@ -723,7 +723,7 @@ namespace ReportKing
 
       String termid = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
 
-      cbAll = new System.Data.OleDb.OleDbCommandBuilder(mike);
+      cbAll = new System.Data.OleDb.OleDbCommandBuilder(oLevelMarksApt);
       myConn.Open();
       try
       {
@@ -734,48 +734,48 @@ namespace ReportKing
           // Term relies on this when it matches "%Term-2-2012%" anywhere in the code.
           string termcode = row["studentid"].ToString() + termid + row["curClass"].ToString();
 
-          DataRow[] foundr = subj.Tables["subjects"].Select("termcode = '" + termcode + "'");
+          DataRow[] oLevelRows = subj.Tables["subjects"].Select("termcode = '" + termcode + "'");
 
           // Classes below 5 keep their marks in subjectGrades, and classes 5 and up in
           // AlevelsubMarks with a combination. Convert.ToInt16 throws if curClass is empty or not
           // numeric.
-          int rtp = Convert.ToInt16(row["curClass"].ToString());
-          if (rtp < 5)
+          int classNo = Convert.ToInt16(row["curClass"].ToString());
+          if (classNo < 5)
           {
             // Only an exact single match counts as existing. In that case the stored stream is
             // refreshed and the insert below is skipped. No match, or duplicate matches, falls
             // through to an insert.
-            if (foundr.Length == 1)
+            if (oLevelRows.Length == 1)
             {
               // OLE DB parameters bind by position, not by name, so the AddWithValue order must
               // follow the ? placeholders.
               string updt = "update subjectgrades set stream = ? where termcode = ?";
-              OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
-              qwert.CommandType = CommandType.Text;
-              qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
-              qwert.Parameters.AddWithValue("@termcode", termcode);
-              qwert.ExecuteNonQuery();
+              OleDbCommand updateCmd = new OleDbCommand(updt, this.myConn);
+              updateCmd.CommandType = CommandType.Text;
+              updateCmd.Parameters.AddWithValue("@stream", row["stream"].ToString());
+              updateCmd.Parameters.AddWithValue("@termcode", termcode);
+              updateCmd.ExecuteNonQuery();
               continue;
             }
           }
           else
           {
-            DataRow[] ageD = subj.Tables["AlevelsubMarks"].Select("termcode = '" + termcode + "'");
+            DataRow[] aLevelRows = subj.Tables["AlevelsubMarks"].Select("termcode = '" + termcode + "'");
             // For A-level rows, both stream and combination are refreshed on an existing record.
-            if (ageD.Length == 1)
+            if (aLevelRows.Length == 1)
             {
               string updt = "update AlevelsubMarks set stream = ?,comb=? where termcode = ?";
-              OleDbCommand qwert = new OleDbCommand(updt, this.myConn);
-              qwert.CommandType = CommandType.Text;
-              qwert.Parameters.AddWithValue("@stream", row["stream"].ToString());
-              qwert.Parameters.AddWithValue("@comb", row["comb"].ToString());
-              qwert.Parameters.AddWithValue("@termcode", termcode);
-              qwert.ExecuteNonQuery();
+              OleDbCommand updateCmd = new OleDbCommand(updt, this.myConn);
+              updateCmd.CommandType = CommandType.Text;
+              updateCmd.Parameters.AddWithValue("@stream", row["stream"].ToString());
+              updateCmd.Parameters.AddWithValue("@comb", row["comb"].ToString());
+              updateCmd.Parameters.AddWithValue("@termcode", termcode);
+              updateCmd.ExecuteNonQuery();
               continue;
             }
           }
           string mystr;
-          if (rtp    < 5)
+          if (classNo    < 5)
           {
             mystr = "insert into subjectGrades (studentid,yostudkey,termcode,stream,house) values(?,?,?,?,?)";
           }
@@ -794,7 +794,7 @@ namespace ReportKing
           cmd.Parameters.AddWithValue("@house", row["House"].ToString());
           // The A-level insert has a sixth placeholder for comb, so this parameter is added only in
           // that branch. It must stay last to line up with the column list.
-          if (rtp >= 5)
+          if (classNo >= 5)
           {
             cmd.Parameters.AddWithValue("@comb", row["comb"].ToString());
           }
@@ -818,16 +818,16 @@ namespace ReportKing
     /// </summary>
     private void haveFun()
     {
-      cbAll = new System.Data.OleDb.OleDbCommandBuilder(subApt);
+      cbAll = new System.Data.OleDb.OleDbCommandBuilder(termsApt);
       DataRow rwy = subj.Tables["tterms"].NewRow();
       rwy["termName"] = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
       rwy["setFees"] = "No";
       subj.Tables["tterms"].Rows.Add(rwy);
-      this.subApt.Update(this.subj, "tterms");
+      this.termsApt.Update(this.subj, "tterms");
 
       String termid = "Term-" + tnum.SelectedItem.ToString() + "-" + tyear.Text;
 
-      cbAll = new System.Data.OleDb.OleDbCommandBuilder(mike);
+      cbAll = new System.Data.OleDb.OleDbCommandBuilder(oLevelMarksApt);
       myConn.Open();
       foreach (System.Data.DataRow row in subj.Tables["students"].Rows)
       {
@@ -872,7 +872,7 @@ namespace ReportKing
       {
         myConn.Open();
       }
-      catch (System.Exception er)
+      catch (System.Exception)
       {
       }
       try
@@ -912,13 +912,13 @@ namespace ReportKing
         cmdDelete.ExecuteNonQuery();
 
         string mst = "select * from codegot";
-        this.subApt = new System.Data.OleDb.OleDbDataAdapter(mst, myConn);
-        this.subApt.Fill(this.subj, "tterms");
+        this.termsApt = new System.Data.OleDb.OleDbDataAdapter(mst, myConn);
+        this.termsApt.Fill(this.subj, "tterms");
         this.termgrid.DataSource = this.subj.Tables["tterms"];
 
         string mysel = "select * from subjectGrades";
-        this.mike = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
-        this.mike.Fill(this.subj, "subjects");
+        this.oLevelMarksApt = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
+        this.oLevelMarksApt.Fill(this.subj, "subjects");
       }
       finally
       {
@@ -929,10 +929,10 @@ namespace ReportKing
 
     private void btnViewStreams_Click(object sender, System.EventArgs e)
     {
-      this.eka = new System.Data.DataView();
-      this.eka.Table = this.subj.Tables["combs"];
-      this.eka.RowFilter = "descrition = 'stream'";
-      this.stremGrid.DataSource = this.eka;
+      this.combsView = new System.Data.DataView();
+      this.combsView.Table = this.subj.Tables["combs"];
+      this.combsView.RowFilter = "descrition = 'stream'";
+      this.stremGrid.DataSource = this.combsView;
       this.houseGrid.Visible = false;
       this.combGrid.Visible = false;
       this.stremGrid.Visible = true;
@@ -952,10 +952,10 @@ namespace ReportKing
     {
       try
       {
-        this.eka = new System.Data.DataView();
-        this.eka.Table = this.subj.Tables["combs"];
-        this.eka.RowFilter = "descrition = 'house'";
-        this.houseGrid.DataSource = this.eka;
+        this.combsView = new System.Data.DataView();
+        this.combsView.Table = this.subj.Tables["combs"];
+        this.combsView.RowFilter = "descrition = 'house'";
+        this.houseGrid.DataSource = this.combsView;
         this.houseGrid.Visible = true;
         this.combGrid.Visible = false;
         this.stremGrid.Visible = false;
@@ -971,7 +971,7 @@ namespace ReportKing
 
         this.houseGrid.Columns[2].HeaderText = "House";
       }
-      catch (System.ArgumentOutOfRangeException ert)
+      catch (System.ArgumentOutOfRangeException)
       {
       }
 
@@ -986,13 +986,13 @@ namespace ReportKing
       {
         subcombo.Items.Clear();
         subcombo.Text = "";
-        System.Data.DataView ert = new System.Data.DataView();
-        ert.Table = this.subj.Tables["combDetails"];
+        System.Data.DataView details = new System.Data.DataView();
+        details.Table = this.subj.Tables["combDetails"];
         // Column 1 of combing holds the combination name, which combDetails stores in its combs
         // column.
-        ert.RowFilter = "combs ='" + this.houseGrid.CurrentRow.Cells[1].Value.ToString() + "'";
+        details.RowFilter = "combs ='" + this.houseGrid.CurrentRow.Cells[1].Value.ToString() + "'";
         this.cmbGrid.DataSource = null;
-        this.cmbGrid.DataSource = ert;
+        this.cmbGrid.DataSource = details;
         this.cmbGrid.Columns[0].Visible = false;
         this.cmbGrid.Columns[1].Visible = false;
         this.cmbGrid.Columns[3].Visible = false;
@@ -1001,21 +1001,21 @@ namespace ReportKing
         // The dropdown is refilled with only those A-level subjects whose filname does not already
         // appear in column 3 of the combination's detail rows. This keeps a subject from being
         // added twice to one combination.
-        Boolean tim = false;
+        Boolean inCombination = false;
         foreach (DataRow row in this.subj.Tables["subsoffered"].Rows)
         {
 
-            foreach (DataGridViewRow th in this.cmbGrid.Rows)
+            foreach (DataGridViewRow detailRow in this.cmbGrid.Rows)
             {
-              if (th.Cells[3].Value.ToString() == row["filname"].ToString())
+              if (detailRow.Cells[3].Value.ToString() == row["filname"].ToString())
               {
-                tim = true;
+                inCombination = true;
                 break;
               }
             }
-            if (tim)
+            if (inCombination)
             {
-              tim = false;
+              inCombination = false;
               continue;
             }
             subcombo.Items.Add(row["subname"].ToString());
@@ -1042,24 +1042,24 @@ namespace ReportKing
 
     private void AddHouse_Click(object sender, System.EventArgs e)
     {
-      this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.Dstream);
-      DataRow rwys = subj.Tables["combs"].NewRow();
-      rwys["descrition"] = "House";
-      rwys["dname"] = this.house.Text;
-      subj.Tables["combs"].Rows.Add(rwys);
-      this.Dstream.Update(this.subj, "combs");
+      this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.combsApt);
+      DataRow newRow = subj.Tables["combs"].NewRow();
+      newRow["descrition"] = "House";
+      newRow["dname"] = this.house.Text;
+      subj.Tables["combs"].Rows.Add(newRow);
+      this.combsApt.Update(this.subj, "combs");
       this.house.Clear();
 
     }
 
     private void btnStreamAdd_Click(object sender, System.EventArgs e)
     {
-      this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.Dstream);
-      DataRow rwys = subj.Tables["combs"].NewRow();
-      rwys["descrition"] = "Stream";
-      rwys["dname"] = this.house.Text;
-      subj.Tables["combs"].Rows.Add(rwys);
-      this.Dstream.Update(this.subj, "combs");
+      this.cbAll = new System.Data.OleDb.OleDbCommandBuilder(this.combsApt);
+      DataRow newRow = subj.Tables["combs"].NewRow();
+      newRow["descrition"] = "Stream";
+      newRow["dname"] = this.house.Text;
+      subj.Tables["combs"].Rows.Add(newRow);
+      this.combsApt.Update(this.subj, "combs");
       this.house.Clear();
     }
 
@@ -1091,10 +1091,10 @@ namespace ReportKing
       this.mycombs.Update(this.subj, "combing");
 
       
-      DataRow rws = subj.Tables["combing"].NewRow();
-      rws["numbs"] = h;
-      rws[1] = this.cmbAdd.Text;
-      subj.Tables["combing"].Rows.Add(rws);
+      DataRow newRow = subj.Tables["combing"].NewRow();
+      newRow["numbs"] = h;
+      newRow[1] = this.cmbAdd.Text;
+      subj.Tables["combing"].Rows.Add(newRow);
       this.mycombs.Update(this.subj, "combing");
       this.houseGrid.DataSource = subj.Tables["combing"];
    
@@ -1112,13 +1112,13 @@ namespace ReportKing
       cmd.Parameters.AddWithValue("@dname", this.delcode.Text);
       cmd.ExecuteNonQuery();
 
-      // combs is dropped and refilled, so the new Dstream adapter replaces the one with the
+      // combs is dropped and refilled, so the new combsApt adapter replaces the one with the
       // command builder. PerformClick then rebinds the view to the fresh table.
       this.subj.Tables.Remove("combs");
 
       string tut = "select * from combs";
-      this.Dstream = new System.Data.OleDb.OleDbDataAdapter(tut, myConn);
-      this.Dstream.Fill(this.subj, "combs");
+      this.combsApt = new System.Data.OleDb.OleDbDataAdapter(tut, myConn);
+      this.combsApt.Fill(this.subj, "combs");
 
       myConn.Close();
       this.btnViewHouses.PerformClick();
@@ -1137,8 +1137,8 @@ namespace ReportKing
       this.subj.Tables.Remove("combs");
 
       string tut = "select * from combs";
-      this.Dstream = new System.Data.OleDb.OleDbDataAdapter(tut, myConn);
-      this.Dstream.Fill(this.subj, "combs");
+      this.combsApt = new System.Data.OleDb.OleDbDataAdapter(tut, myConn);
+      this.combsApt.Fill(this.subj, "combs");
 
       myConn.Close();
       this.btnViewStreams.PerformClick();
@@ -1158,8 +1158,8 @@ namespace ReportKing
       {
         return;
       }
-      DataRow rwy = fdi[0];
-      rwy.Delete();
+      DataRow comb = fdi[0];
+      comb.Delete();
       this.mycombs.Update(this.subj, "combing");
       
       // After a delete, numbs is compacted back to 1..n, e.g. 1,2,4 becomes 1,2,3.
@@ -1225,85 +1225,85 @@ namespace ReportKing
         cmd.Transaction = tx;
         cmd.ExecuteNonQuery();
 
-        OleDbCommand jed = new OleDbCommand();
-        jed.Connection = myConn;
-        jed.CommandType = CommandType.StoredProcedure;
-        jed.CommandText = "subjectNoStuds";
-        jed.Transaction = tx;
-        OleDbDataAdapter imro = new OleDbDataAdapter(jed);
-        DataTable ert = new DataTable();
+        OleDbCommand queryCmd = new OleDbCommand();
+        queryCmd.Connection = myConn;
+        queryCmd.CommandType = CommandType.StoredProcedure;
+        queryCmd.CommandText = "subjectNoStuds";
+        queryCmd.Transaction = tx;
+        OleDbDataAdapter queryApt = new OleDbDataAdapter(queryCmd);
+        DataTable results = new DataTable();
 
-        imro.Fill(ert);
+        queryApt.Fill(results);
 
-        foreach (DataRow snds in ert.Rows)
+        foreach (DataRow result in results.Rows)
         {
           // Each student returned by subjectNoStuds loses all O-level mark rows, whatever the term.
           string chk = "delete from subjectgrades where studentid =?";
           OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
           cmdErt.CommandType = CommandType.Text;
-          cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
+          cmdErt.Parameters.AddWithValue("@studentid", result["studentId"].ToString());
           cmdErt.Transaction = tx;
           cmdErt.ExecuteNonQuery();
         }
 
-        jed = new OleDbCommand();
-        jed.Connection = myConn;
-        jed.CommandType = CommandType.StoredProcedure;
-        jed.CommandText = "alevartsgradeNoStudents";
-        jed.Transaction = tx;
-        imro = new OleDbDataAdapter(jed);
-        ert = new DataTable();
+        queryCmd = new OleDbCommand();
+        queryCmd.Connection = myConn;
+        queryCmd.CommandType = CommandType.StoredProcedure;
+        queryCmd.CommandText = "alevartsgradeNoStudents";
+        queryCmd.Transaction = tx;
+        queryApt = new OleDbDataAdapter(queryCmd);
+        results = new DataTable();
 
-        imro.Fill(ert);
+        queryApt.Fill(results);
 
-        foreach (DataRow snds in ert.Rows)
+        foreach (DataRow result in results.Rows)
         {
           string chk = "delete from AlevelsubMarks where studentid =?";
           OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
           cmdErt.CommandType = CommandType.Text;
-          cmdErt.Parameters.AddWithValue("@studentid", snds["studentId"].ToString());
+          cmdErt.Parameters.AddWithValue("@studentid", result["studentId"].ToString());
           cmdErt.Transaction = tx;
           cmdErt.ExecuteNonQuery();
         }
 
         // promcompare is cleared so the two termcode procedures start from an empty table.
         string dee = "delete from promcompare";
-        jed = new OleDbCommand(dee, myConn);
-        jed.CommandType = CommandType.Text;
-        jed.Transaction = tx;
-        jed.ExecuteNonQuery();
+        queryCmd = new OleDbCommand(dee, myConn);
+        queryCmd.CommandType = CommandType.Text;
+        queryCmd.Transaction = tx;
+        queryCmd.ExecuteNonQuery();
 
-        jed = new OleDbCommand();
-        jed.Connection = myConn;
-        jed.CommandType = CommandType.StoredProcedure;
-        jed.CommandText = "AddOlevelTermcode";
-        jed.Transaction = tx;
-        jed.ExecuteNonQuery();
+        queryCmd = new OleDbCommand();
+        queryCmd.Connection = myConn;
+        queryCmd.CommandType = CommandType.StoredProcedure;
+        queryCmd.CommandText = "AddOlevelTermcode";
+        queryCmd.Transaction = tx;
+        queryCmd.ExecuteNonQuery();
 
-        jed = new OleDbCommand();
-        jed.Connection = myConn;
-        jed.CommandType = CommandType.StoredProcedure;
-        jed.CommandText = "addAlevelTermcode";
-        jed.Transaction = tx;
-        jed.ExecuteNonQuery();
+        queryCmd = new OleDbCommand();
+        queryCmd.Connection = myConn;
+        queryCmd.CommandType = CommandType.StoredProcedure;
+        queryCmd.CommandText = "addAlevelTermcode";
+        queryCmd.Transaction = tx;
+        queryCmd.ExecuteNonQuery();
 
-        jed = new OleDbCommand();
-        jed.Connection = myConn;
-        jed.CommandType = CommandType.StoredProcedure;
-        jed.CommandText = "subcomTabWithoutMatchingpromcompare";
-        jed.Transaction = tx;
-        imro = new OleDbDataAdapter(jed);
-        ert = new DataTable();
-        imro.Fill(ert);
+        queryCmd = new OleDbCommand();
+        queryCmd.Connection = myConn;
+        queryCmd.CommandType = CommandType.StoredProcedure;
+        queryCmd.CommandText = "subcomTabWithoutMatchingpromcompare";
+        queryCmd.Transaction = tx;
+        queryApt = new OleDbDataAdapter(queryCmd);
+        results = new DataTable();
+        queryApt.Fill(results);
 
 
-        foreach (DataRow snds in ert.Rows)
+        foreach (DataRow result in results.Rows)
         {
           string chk = "delete from subcomtab where termcode =?";
 
           OleDbCommand cmdErt = new OleDbCommand(chk, myConn);
           cmdErt.CommandType = CommandType.Text;
-          cmdErt.Parameters.AddWithValue("@termcode", snds["termcode"].ToString());
+          cmdErt.Parameters.AddWithValue("@termcode", result["termcode"].ToString());
           cmdErt.Transaction = tx;
           cmdErt.ExecuteNonQuery();
         }
@@ -1333,12 +1333,12 @@ namespace ReportKing
 
     private void cmbAdd_TextChanged(object sender, System.EventArgs e)
     {
-      System.Data.DataView ert = new System.Data.DataView();
-      ert.Table = this.subj.Tables["combing"];
+      System.Data.DataView prefixView = new System.Data.DataView();
+      prefixView.Table = this.subj.Tables["combing"];
       // The typed text is inserted into the filter as a prefix match. A quote in the text breaks
       // the filter expression.
-      ert.RowFilter = "combs like '" + this.cmbAdd.Text + "%'";
-      this.houseGrid.DataSource = ert;
+      prefixView.RowFilter = "combs like '" + this.cmbAdd.Text + "%'";
+      this.houseGrid.DataSource = prefixView;
     }
 
     private void btnAddCmbsub_Click(object sender, System.EventArgs e)
@@ -1360,25 +1360,24 @@ namespace ReportKing
       }
       // fd[0] needs the subject to exist in subsoffered.
       DataRow[] fd = subj.Tables["subsoffered"].Select("subname ='" + this.subcombo.SelectedItem.ToString() + "'");
-      DataRow rwe = fd[0];
-      string ert = rwe["filname"].ToString();
+      DataRow subjectRow = fd[0];
+      string filname = subjectRow["filname"].ToString();
 
 
       this.mycmbDets.Update(this.subj, "combDetails");
-      DataRow rws = subj.Tables["combDetails"].NewRow();
-      rws["numbs"] = j;
+      DataRow newRow = subj.Tables["combDetails"].NewRow();
+      newRow["numbs"] = j;
       // The combination comes from the row selected in the house grid, so a combination must be
       // clicked first.
-      rws[1] = this.houseGrid.CurrentRow.Cells[1].Value.ToString();
-      rws[2] = this.subcombo.SelectedItem.ToString();
-      rws[3] = ert;
-      subj.Tables["combdetails"].Rows.Add(rws);
+      newRow[1] = this.houseGrid.CurrentRow.Cells[1].Value.ToString();
+      newRow[2] = this.subcombo.SelectedItem.ToString();
+      newRow[3] = filname;
+      subj.Tables["combdetails"].Rows.Add(newRow);
       this.mycmbDets.Update(this.subj, "combDetails");
 
       // The added subject is removed from the dropdown so it cannot be offered again for this
       // combination.
-      int supposed = subcombo.SelectedIndex;
-      subcombo.Items.RemoveAt(supposed);
+      subcombo.Items.RemoveAt(subcombo.SelectedIndex);
       subcombo.Text = "";
       subcombo.SelectedIndex = -1;
     }
@@ -1391,12 +1390,12 @@ namespace ReportKing
 
         // A detail row is found by combination name and subject name together. A missing grid
         // selection raises the NullReferenceException handled below.
-        DataRow[] ert = subj.Tables["combDetails"].Select("combs = '" + this.houseGrid.CurrentRow.Cells[1].Value.ToString() + "' and subjects = '" + this.cmbGrid.CurrentRow.Cells[2].Value.ToString() + "'");
-        DataRow row = ert[0];
+        DataRow[] found = subj.Tables["combDetails"].Select("combs = '" + this.houseGrid.CurrentRow.Cells[1].Value.ToString() + "' and subjects = '" + this.cmbGrid.CurrentRow.Cells[2].Value.ToString() + "'");
+        DataRow row = found[0];
         row.Delete();
         this.mycmbDets.Update(this.subj, "combDetails");
       }
-      catch (System.NullReferenceException vvv)
+      catch (System.NullReferenceException)
       {
         MessageBox.Show("select ombination in grid above and a subject in grid below");
         return;
