@@ -11,17 +11,17 @@ namespace ReportKing
 	{
         OleDbConnection myConn;
 
-        OleDbDataAdapter sam;
+        OleDbDataAdapter cometApt;
 
         DataSet setComet;
 
-        OleDbDataAdapter grA;
+        OleDbDataAdapter gradeApt;
 
         ArrayList grades;
 
         int py;
 
-        OleDbDataAdapter cme;
+        OleDbDataAdapter termsApt;
 
 
 		private System.ComponentModel.IContainer components;
@@ -111,13 +111,13 @@ namespace ReportKing
 
 			setComet = login.cmeAll(login.words.Text,myConn);
 
-			string cmeStr = "select * from codegot";
+			string termsQuery = "select * from codegot";
 
-            cme = new OleDbDataAdapter(cmeStr,myConn);
+            termsApt = new OleDbDataAdapter(termsQuery,myConn);
 
-			cme.Fill(setComet,"codegot");
+			termsApt.Fill(setComet,"codegot");
 
-			OleDbCommandBuilder cmeCmd = new OleDbCommandBuilder(cme);
+			OleDbCommandBuilder termsCmd = new OleDbCommandBuilder(termsApt);
 
 			foreach(DataRow row in setComet.Tables["codegot"].Rows)
 			{
@@ -131,35 +131,33 @@ namespace ReportKing
 
 			// The parsed year and term are written back first so that the following sort by
 			// tyear,tterm works on stored values and the numbering is saved alongside them.
-			cme.Update(setComet,"codegot");
+			termsApt.Update(setComet,"codegot");
 
 			// Terms are sorted by year then term, so termid runs 1, 2, 3 in date order;
 			// clCombo_SelectedIndexChanged relies on this when it offers only terms with a smaller
 			// termid as copy sources.
-			DataRow[] cmeRow = setComet.Tables["codegot"].Select(null,"tyear,tterm");
+			DataRow[] sortedTerms = setComet.Tables["codegot"].Select(null,"tyear,tterm");
 			
-			// The loop bound is the table row count, which equals cmeRow.Length because Select
+			// The loop bound is the table row count, which equals sortedTerms.Length because Select
 			// with a null filter returns every row.
 			for(int i = 0; i < setComet.Tables["codegot"].Rows.Count; i++)
 			{
-				DataRow row = cmeRow[i];
+				DataRow row = sortedTerms[i];
 
 				row["termid"] = i + 1;
 			}
 
-			cme.Update(setComet,"codegot");
+			termsApt.Update(setComet,"codegot");
 
 			myConn.Close();
 
 			string[] myCol = {"mclass"};
-
-            DataTable my = new DataTable();
 			
 			// A distinct projection on mclass, so each class appears once in the class list even
 			// though substake has a row per subject and stream.
-			my = setComet.Tables["substake"].DefaultView.ToTable(true,myCol);
+			DataTable classes = setComet.Tables["substake"].DefaultView.ToTable(true,myCol);
 
-			foreach(DataRow row in my.Rows)
+			foreach(DataRow row in classes.Rows)
 			{
 				clCombo.Items.Add(row["mclass"]);
 			}
@@ -180,24 +178,24 @@ namespace ReportKing
             // scode and myclass are ints and are joined into the SQL text; the rest go through
             // positional "?" parameters, which OleDb binds by order, so the AddWithValue calls
             // below must follow the column order of the values list.
-            string cType = "insert into comet (tcode,subcode,subname,stream,mclass,termcode,grade) values(?," + 
+            string insertSql = "insert into comet (tcode,subcode,subname,stream,mclass,termcode,grade) values(?," + 
 				scode + ",?,?," + myclass + ",?,?)";
 
 			myConn.Open();
 
-			OleDbCommand myCon = new OleDbCommand(cType,myConn);
+			OleDbCommand insertCmd = new OleDbCommand(insertSql,myConn);
 			
-			myCon.CommandType = CommandType.Text;
+			insertCmd.CommandType = CommandType.Text;
 
-			myCon.Parameters.AddWithValue("?", this.acodem.Text);
-			myCon.Parameters.AddWithValue("?", thesub);
-			myCon.Parameters.AddWithValue("?", stream);
-			myCon.Parameters.AddWithValue("?", theterm);
-			myCon.Parameters.AddWithValue("?", thegrade);
+			insertCmd.Parameters.AddWithValue("?", this.acodem.Text);
+			insertCmd.Parameters.AddWithValue("?", thesub);
+			insertCmd.Parameters.AddWithValue("?", stream);
+			insertCmd.Parameters.AddWithValue("?", theterm);
+			insertCmd.Parameters.AddWithValue("?", thegrade);
 			
 			try
 			{
-				myCon.ExecuteNonQuery();
+				insertCmd.ExecuteNonQuery();
 			}
 			catch(Exception ex)
 			{
@@ -224,11 +222,11 @@ namespace ReportKing
 			
 			string cometStr = "select * from comet where tcode = ?";
 
-            sam = new OleDbDataAdapter(cometStr, myConn);
+            cometApt = new OleDbDataAdapter(cometStr, myConn);
 
-            sam.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
+            cometApt.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
 
-			sam.Fill(setComet,"comet");
+			cometApt.Fill(setComet,"comet");
 
             DataView cometIs = new DataView();
 
@@ -268,7 +266,6 @@ namespace ReportKing
             cometGrid.Columns[10].Visible = false;
             cometGrid.Columns[11].Visible = false;
 			
-			int count = cometGrid.Columns.Count;
 		}
 
 		private void btnSaveComments_Click(object sender, System.EventArgs e)
@@ -278,13 +275,13 @@ namespace ReportKing
 			string cometStr = "select * from comet where tcode = ? and mclass =" + 
 				Convert.ToInt16(clCombo.SelectedItem.ToString()) + " and stream = ? and subname = ? order by numbs";
 
-            sam = new OleDbDataAdapter(cometStr, myConn);
+            cometApt = new OleDbDataAdapter(cometStr, myConn);
 
-            sam.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
-            sam.SelectCommand.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
-            sam.SelectCommand.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
+            cometApt.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
+            cometApt.SelectCommand.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
+            cometApt.SelectCommand.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
 
-			sam.Fill(setComet,"comet");
+			cometApt.Fill(setComet,"comet");
 
             myConn.Close();
 
@@ -325,11 +322,11 @@ namespace ReportKing
 
 			string cometStr = "select * from comet where tcode = ? order by numbs";
 
-            sam = new OleDbDataAdapter(cometStr, myConn);
+            cometApt = new OleDbDataAdapter(cometStr, myConn);
 
-            sam.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
+            cometApt.SelectCommand.Parameters.AddWithValue("?", acodem.Text);
 
-			sam.Fill(setComet,"comet");
+			cometApt.Fill(setComet,"comet");
 
 			int cts = cometGrid.ColumnCount;
 
@@ -455,23 +452,23 @@ namespace ReportKing
 
                 if(chk.Length > 0) { continue; }
 
-                DataRow mnr = setComet.Tables["subsoffered"].NewRow();
+                DataRow newRow = setComet.Tables["subsoffered"].NewRow();
 
                 // The new row is filled by column position, so subsoffered is assumed to have at
                 // least six columns in this order.
-                mnr[0] = count;
+                newRow[0] = count;
 
-                mnr[1] = login.admins.Text; ;
+                newRow[1] = login.admins.Text;
 
-                mnr[2] = dr["subname"].ToString();
+                newRow[2] = dr["subname"].ToString();
 
-                mnr[3] = dr["filname"].ToString();
+                newRow[3] = dr["filname"].ToString();
 
-                mnr[4] = int.Parse(clCombo.SelectedItem.ToString());
+                newRow[4] = int.Parse(clCombo.SelectedItem.ToString());
 
-                mnr[5] = strCombo.SelectedItem.ToString();
+                newRow[5] = strCombo.SelectedItem.ToString();
 
-                setComet.Tables["subsoffered"].Rows.Add(mnr);
+                setComet.Tables["subsoffered"].Rows.Add(newRow);
 
                 count++;
             }
@@ -550,7 +547,7 @@ namespace ReportKing
             }
             catch(System.ArgumentException ){ }
 
-            OleDbCommandBuilder xr = new OleDbCommandBuilder(grA);
+            OleDbCommandBuilder xr = new OleDbCommandBuilder(gradeApt);
 
             // termcode is the term name joined to the class, e.g. "Term-1-2015" with class 3 gives
             // "Term-1-20153"; every gradetab query and filter here builds it the same way.
@@ -558,14 +555,14 @@ namespace ReportKing
             
             gradeQuery = "select * from gradetab where " + gradeQuery;
 
-            grA = new OleDbDataAdapter(gradeQuery, myConn);
+            gradeApt = new OleDbDataAdapter(gradeQuery, myConn);
 
-            grA.SelectCommand.Parameters.AddWithValue("?", int.Parse(clCombo.SelectedItem.ToString()));
-            grA.SelectCommand.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
-            grA.SelectCommand.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
-            grA.SelectCommand.Parameters.AddWithValue("?", tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString());
+            gradeApt.SelectCommand.Parameters.AddWithValue("?", int.Parse(clCombo.SelectedItem.ToString()));
+            gradeApt.SelectCommand.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
+            gradeApt.SelectCommand.Parameters.AddWithValue("?", subcombo.SelectedItem.ToString());
+            gradeApt.SelectCommand.Parameters.AddWithValue("?", tCombo.SelectedItem.ToString() + clCombo.SelectedItem.ToString());
 
-            grA.Fill(setComet, "gradetab");
+            gradeApt.Fill(setComet, "gradetab");
 
             DataRow[] fileList = setComet.Tables["substake"].Select("mclass=" + int.Parse(this.clCombo.SelectedItem.ToString()) + 
                 " and stream ='" + strCombo.SelectedItem.ToString().Replace("'", "''") + "' and subname ='" + 
@@ -573,19 +570,19 @@ namespace ReportKing
 
             // This assumes substake has a row for the chosen class, stream and subject; an empty
             // result throws IndexOutOfRangeException.
-            DataRow drFl = fileList[0];
+            DataRow subjectRow = fileList[0];
 
-            string theFname = drFl["filname"].ToString();
+            string theFname = subjectRow["filname"].ToString();
 
-            myfilname.Text = drFl["filname"].ToString();
+            myfilname.Text = subjectRow["filname"].ToString();
 
             // The initials come from the first row of the teachers table, so that table must not
             // be empty.
-            DataRow[] sfl = setComet.Tables["teachers"].Select(null);
+            DataRow[] teachers = setComet.Tables["teachers"].Select(null);
 
-            DataRow drInt = sfl[0];
+            DataRow teacherRow = teachers[0];
 
-            string lemail = drInt["initials"].ToString(); 
+            string initials = teacherRow["initials"].ToString(); 
             
             if (setComet.Tables["gradetab"].Rows.Count < 1)
             {
@@ -614,7 +611,7 @@ namespace ReportKing
 
                 setComet.EnforceConstraints = true;
 
-                OleDbCommandBuilder g = new OleDbCommandBuilder(grA);
+                OleDbCommandBuilder g = new OleDbCommandBuilder(gradeApt);
 
                 setComet.Tables.Remove("baru");
 
@@ -643,7 +640,7 @@ namespace ReportKing
 
                     sr["filname"] = theFname;
 
-                    sr["intitials"] = lemail;
+                    sr["intitials"] = initials;
 
                     setComet.Tables["gradetab"].Rows.Add(sr);
 
@@ -652,7 +649,7 @@ namespace ReportKing
 
                 // The nine default rows are saved at once, so any later load of this class,
                 // stream, subject and term finds them and does not create them again.
-                grA.Update(setComet, "gradetab");
+                gradeApt.Update(setComet, "gradetab");
             }
 
             cometGrid.DataSource = null;
@@ -704,25 +701,20 @@ namespace ReportKing
             
             // Every stream that has a subject for this class is listed once, through a distinct
             // projection on stream.
-            DataRow[] manA = setComet.Tables["substake"].Select("mclass = " + int.Parse(this.clCombo.SelectedItem.ToString()));
 
-            DataTable xm10 = new DataTable();
+            DataView classView = new DataView();
 
-            DataView ck10 = new DataView();
+            classView.Table = setComet.Tables["substake"];
 
-            ck10.Table = setComet.Tables["substake"];
+            classView.RowFilter = "mclass=" + int.Parse(this.clCombo.SelectedItem.ToString());
 
-            ck10.RowFilter = "mclass=" + int.Parse(this.clCombo.SelectedItem.ToString());
-
-            xm10 = ck10.ToTable();
-
-            DataTable myTl = new DataTable();
+            DataTable classRows = classView.ToTable();
 
             string[] myCol = { "stream" };
 
-            myTl = xm10.DefaultView.ToTable(true, myCol);
+            DataTable streams = classRows.DefaultView.ToTable(true, myCol);
 
-            foreach (DataRow dr in myTl.Rows)
+            foreach (DataRow dr in streams.Rows)
             {
                 strCombo.Items.Add(dr["stream"].ToString());
             }
@@ -812,7 +804,7 @@ namespace ReportKing
 
             int checkTyear = 0;
 
-            if(!(int.TryParse(tyear.Text,out checkTyear) == true))
+            if(!int.TryParse(tyear.Text,out checkTyear))
             {
                 MessageBox.Show("Enter Valid Year","Report King Info");
 
@@ -862,9 +854,9 @@ namespace ReportKing
 
                 string gradorF = "select * from gradetab order by id";
 
-                grA = new OleDbDataAdapter(gradorF, myConn);
+                gradeApt = new OleDbDataAdapter(gradorF, myConn);
 
-                grA.Fill(setComet, "gradetab");
+                gradeApt.Fill(setComet, "gradetab");
             }
             catch(NullReferenceException)
             {
@@ -878,12 +870,12 @@ namespace ReportKing
             cometGrid.DataSource = null;
         }
 
-        private void sayit()
+        private void sayMissingInfo()
         {
             MessageBox.Show("Fill in all the remarks and limits", "Report King Missing info");
         }
 
-        private void maksure()
+        private void sayInconsistent()
         {
             MessageBox.Show("Your marks are inconsistent","report king info");
         }
@@ -905,21 +897,21 @@ namespace ReportKing
                 // the first bad row stops the save.
                 if (row.Cells[4].Value.ToString().Trim() == "" || !int.TryParse(row.Cells[4].Value.ToString().Trim() , out myChk))
                 {
-                    this.sayit();
+                    this.sayMissingInfo();
 
                     return;
                 }
 
                 if (row.Cells[5].Value.ToString().Trim() == "" || !int.TryParse(row.Cells[5].Value.ToString().Trim() , out myChk))
                 {
-                    this.sayit();
+                    this.sayMissingInfo();
 
                     return;
                 }
 
                 if (row.Cells[7].Value.ToString().Trim() == "")
                 {
-                    this.sayit();
+                    this.sayMissingInfo();
                     
                     return;
                 }
@@ -927,71 +919,71 @@ namespace ReportKing
 
              int upper = 100;
 
-            int sC = 0;
+            int rowIndex = 0;
 
             foreach(DataGridViewRow dr in cometGrid.Rows)
             {
 
-                upper = int.Parse(cometGrid.Rows[sC].Cells[4].Value.ToString());
+                upper = int.Parse(cometGrid.Rows[rowIndex].Cells[4].Value.ToString());
 
-                int lower = int.Parse(cometGrid.Rows[sC].Cells[5].Value.ToString());
+                int lower = int.Parse(cometGrid.Rows[rowIndex].Cells[5].Value.ToString());
 
                 // Each grade needs upper above lower; e.g. upper 80 with lower 80 gives 0 and is
                 // refused.
-                int ss = upper - lower;
+                int gap = upper - lower;
 
-                if ( ss < 1)
+                if ( gap < 1)
                 {
                     MessageBox.Show("Please check your intervals again", "report king info");
 
                     return;
                 }
 
-                if (sC == 0)
+                if (rowIndex == 0)
                 {
-                    sC++;
+                    rowIndex++;
 
                     continue;
                 }
 
                 // Grades must follow on from each other: the row above starts one above this row's
                 // upper limit, e.g. upper 69 needs the row above to have lower limit 70.
-                if (upper + 1 != int.Parse(cometGrid.Rows[sC-1].Cells[5].Value.ToString()))
+                if (upper + 1 != int.Parse(cometGrid.Rows[rowIndex-1].Cells[5].Value.ToString()))
                 {
-                    MessageBox.Show("Type a correct lower limit on "+cometGrid.Rows[sC-1].Cells[6].Value.ToString()+" grade", "Report King info");
+                    MessageBox.Show("Type a correct lower limit on "+cometGrid.Rows[rowIndex-1].Cells[6].Value.ToString()+" grade", "Report King info");
 
                     return;
                 }
 
-                sC++;
+                rowIndex++;
             }
 
             DataTable gRem = setComet.Tables["gradetab"];
 
             // Rows are matched to grid rows by position, so the grade rows and the grid must be in
             // the same order and have the same count.
-            DataRow[] tak = gRem.Select("stream ='" + strCombo.SelectedItem.ToString().Replace("'", "''") + "' and subject = '" +
+            DataRow[] gradeRows = gRem.Select("stream ='" + strCombo.SelectedItem.ToString().Replace("'", "''") + "' and subject = '" +
                        subcombo.SelectedItem.ToString().Replace("'", "''") + "' and termcode ='" + tCombo.SelectedItem.ToString() +
                         clCombo.SelectedItem.ToString() + "'");
 
-            OleDbCommandBuilder micol = new OleDbCommandBuilder(grA);
+            OleDbCommandBuilder micol = new OleDbCommandBuilder(gradeApt);
 
-            for (int i = 0; i < tak.Length; i++)
+            for (int i = 0; i < gradeRows.Length; i++)
             {
-                DataRow smor = tak[i];
+                DataRow gradeRow = gradeRows[i];
 
                 cometGrid.Rows[i].Selected = true;
 
-                smor[4] = int.Parse(cometGrid.Rows[i].Cells[4].Value.ToString());
+                gradeRow[4] = int.Parse(cometGrid.Rows[i].Cells[4].Value.ToString());
 
-                smor[5] = int.Parse(cometGrid.Rows[i].Cells[5].Value.ToString());
+                gradeRow[5] = int.Parse(cometGrid.Rows[i].Cells[5].Value.ToString());
 
                 // The remark is lowercased, then its first letter is capitalised, e.g. "VERY GOOD"
                 // becomes "Very good".
-                smor[7] = UppercaseFirst(cometGrid.Rows[i].Cells[7].Value.ToString().ToLower());
+                gradeRow[7] = UppercaseFirst(cometGrid.Rows[i].Cells[7].Value.ToString().ToLower());
             }
 
-            grA.Update(setComet, "gradetab");
+            gradeApt.Update(setComet, "gradetab");
             
             MessageBox.Show("Remarks were successfully saved");
  
@@ -1048,7 +1040,7 @@ namespace ReportKing
             mycpyGr.Fill(CopyGradeRem);
 
             // A copy is made only when the earlier term has all nine grade rows.
-            if (CopyGradeRem.Rows.Count != 9)
+            if (CopyGradeRem.Rows.Count != grades.Count)
             {
                 MessageBox.Show("There are no records for that term");
 
@@ -1113,7 +1105,7 @@ namespace ReportKing
             for (int i = 0; i < CopyGradeRemRow.Length; i++)
             {
                 // At most nine rows are copied, one per grade row in the grid.
-                if (i == 9) { break; }
+                if (i == grades.Count) { break; }
 
                 DataRow pos = CopyGradeRemRow[i];
 
