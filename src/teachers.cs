@@ -12,13 +12,13 @@ namespace ReportKing
 	public class teachers : Form
 	{
 		private DataSet mains;
-		private OleDbDataAdapter master;
-		private OleDbDataAdapter takes;
+		private OleDbDataAdapter usersApt;
+		private OleDbDataAdapter teachersApt;
 		private OleDbDataAdapter subst;
 		private OleDbConnection myConn;
 		private OleDbDataAdapter subofs;
 		private DataView subview;
-		private DataView tchs;
+		private DataView searchView;
 		private bool alls;
 		private OleDbCommandBuilder cbAll;
 		private string pat;
@@ -80,12 +80,12 @@ namespace ReportKing
 
 		private void prepTables()
 		{
-			string connString = "select * from users";
-			master = new OleDbDataAdapter(connString, myConn);
-			master.Fill(mains, "ctusers");
-			string connStrg = "select * from teachers";
-			takes = new OleDbDataAdapter(connStrg, myConn);
-			takes.Fill(mains, "teachers");
+			string usersQuery = "select * from users";
+			usersApt = new OleDbDataAdapter(usersQuery, myConn);
+			usersApt.Fill(mains, "ctusers");
+			string teachersQuery = "select * from teachers";
+			teachersApt = new OleDbDataAdapter(teachersQuery, myConn);
+			teachersApt.Fill(mains, "teachers");
 			teachview.DataSource = mains.Tables["teachers"];
 			formatme();
 		}
@@ -151,12 +151,12 @@ namespace ReportKing
 
 		private void tSearch_TextChanged(object sender, EventArgs e)
 		{
-			tchs = new DataView();
-			tchs.Table = mains.Tables["teachers"];
+			searchView = new DataView();
+			searchView.Table = mains.Tables["teachers"];
 			// The filter matches against surname and othernames joined with no space between them.
 			// A single quote is doubled so it can sit inside the quoted like pattern.
-			tchs.RowFilter = "surname+othernames like " + "'%" + tSearch.Text.Replace("'", "''") + "%'";
-			teachview.DataSource = tchs;
+			searchView.RowFilter = "surname+othernames like " + "'%" + tSearch.Text.Replace("'", "''") + "%'";
+			teachview.DataSource = searchView;
 		}
 
 		private void btnAddTeacher_Click(object sender, EventArgs e)
@@ -181,27 +181,27 @@ namespace ReportKing
 			// surname and other names. With 12 rows, "Banda" and "John" give "13-BJ". If that code
 			// is taken, the number is raised until a free one is found, e.g. "14-BJ".
 			int num = mains.Tables["teachers"].Rows.Count + 1;
-			string text = "-" + surname.Text.Substring(0, 1) + othernames.Text.Substring(0, 1);
-			bool flag = true;
-			while (flag)
+			string code = "-" + surname.Text.Substring(0, 1) + othernames.Text.Substring(0, 1);
+			bool searching = true;
+			while (searching)
 			{
-				string text2 = num.ToString() + text;
-				DataRow[] array2 = mains.Tables["teachers"].Select("tcode='" + text2 + "'");
-				if (array2.Length > 0)
+				string candidate = num.ToString() + code;
+				DataRow[] taken = mains.Tables["teachers"].Select("tcode='" + candidate + "'");
+				if (taken.Length > 0)
 				{
 					num++;
 					continue;
 				}
-				text = text2;
-				flag = false;
+				code = candidate;
+				searching = false;
 			}
 			// The command builder has to be attached to the adapter before Update is called. It
 			// supplies the INSERT that Update needs for the new row.
-			cbAll = new OleDbCommandBuilder(takes);
+			cbAll = new OleDbCommandBuilder(teachersApt);
 			DataRow dataRow = mains.Tables["teachers"].NewRow();
 			try
 			{
-				dataRow["tcode"] = text;
+				dataRow["tcode"] = code;
 				dataRow["title"] = cmbtitle.Text;
 				dataRow["gender"] = cmbGender.SelectedItem.ToString();
 				dataRow["surname"] = surname.Text;
@@ -209,7 +209,7 @@ namespace ReportKing
 				dataRow["qualifications"] = qualifications.Text;
 				dataRow["initials"] = initials.Text;
 				mains.Tables["teachers"].Rows.Add(dataRow);
-				takes.Update(mains, "teachers");
+				teachersApt.Update(mains, "teachers");
 			}
 			catch (Exception ex)
 			{
@@ -241,14 +241,14 @@ namespace ReportKing
 			{
 			}
 			// Only the first row with this tcode is deleted, and the change is written through
-			// takes.
+			// teachersApt.
 			DataRow[] array = mains.Tables["teachers"].Select("tcode='" + tcode.Text + "'");
 			DataRow dataRow = array[0];
-			new OleDbCommandBuilder(takes);
+			new OleDbCommandBuilder(teachersApt);
 			dataRow.Delete();
 			try
 			{
-				takes.Update(mains, "teachers");
+				teachersApt.Update(mains, "teachers");
 			}
 			finally
 			{
@@ -264,7 +264,7 @@ namespace ReportKing
 				MessageBox.Show("Select Teacher from List to update", "Report King Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			cbAll = new OleDbCommandBuilder(takes);
+			cbAll = new OleDbCommandBuilder(teachersApt);
 			DataRow[] array = mains.Tables["teachers"].Select("tCode = '" + tcode.Text + "'");
 			DataRow dataRow = array[0];
 			// SelectedItem is used here, while Add reads cmbtitle.Text. A stored title or gender
@@ -275,7 +275,7 @@ namespace ReportKing
 			dataRow["othernames"] = othernames.Text;
 			dataRow["qualifications"] = qualifications.Text;
 			dataRow["initials"] = initials.Text;
-			takes.Update(mains, "teachers");
+			teachersApt.Update(mains, "teachers");
 			try
 			{
 				myConn.Open();
@@ -286,13 +286,13 @@ namespace ReportKing
 			// The matching user account is found by tcode. Its fulname is rebuilt as "surname
 			// othernames" so the user's display name follows the teacher record. Teachers without
 			// a user account are skipped.
-			DataRow[] array2 = mains.Tables["ctusers"].Select("tcode ='" + tcode.Text + "'");
-			if (array2.Length > 0)
+			DataRow[] users = mains.Tables["ctusers"].Select("tcode ='" + tcode.Text + "'");
+			if (users.Length > 0)
 			{
-				new OleDbCommandBuilder(master);
-				DataRow dataRow2 = array2[0];
-				dataRow2["fulname"] = surname.Text + " " + othernames.Text;
-				master.Update(mains, "ctusers");
+				new OleDbCommandBuilder(usersApt);
+				DataRow user = users[0];
+				user["fulname"] = surname.Text + " " + othernames.Text;
+				usersApt.Update(mains, "ctusers");
 			}
 			myConn.Close();
 			btnClear.PerformClick();
