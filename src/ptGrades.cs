@@ -11,7 +11,7 @@ namespace ReportKing {
     public class ptGrades : System.Windows.Forms.Form {
         OleDbConnection myConn = new OleDbConnection();
         private DataSet mains;
-        private OleDbDataAdapter gradeApt, chargeApt;
+        private OleDbDataAdapter manyPapersApt, onePaperApt;
         private OleDbCommandBuilder cbAll;
         private string pat;
         /// <summary>
@@ -49,14 +49,14 @@ namespace ReportKing {
         }
         private void prepTables() {
             string sq1 = "select * from pepGrades";
-            gradeApt = new OleDbDataAdapter(sq1, myConn);
+            manyPapersApt = new OleDbDataAdapter(sq1, myConn);
             // Both tables are filled once at load; later saves push changes from these in-memory
             // copies, so edits made elsewhere after load are not seen here.
-            gradeApt.Fill(mains, "manyMrks");
+            manyPapersApt.Fill(mains, "manyMrks");
 
             string sq2 = "select * from onepapergrade";
-            chargeApt = new OleDbDataAdapter(sq2, myConn);
-            chargeApt.Fill(mains, "onemark");
+            onePaperApt = new OleDbDataAdapter(sq2, myConn);
+            onePaperApt.Fill(mains, "onemark");
 
 
             mangrid.DataSource = mains.Tables["onemark"];
@@ -69,9 +69,9 @@ namespace ReportKing {
         }
 
         private void btnClose_Click(object sender, System.EventArgs e) {
-            gradefrm a = new gradefrm();
+            gradefrm gf = new gradefrm();
             this.Close();
-            a.Show();
+            gf.Show();
         }
 
         private void btnSave_Click(object sender, System.EventArgs e) {
@@ -92,16 +92,16 @@ namespace ReportKing {
             {
                 // The command builder generates the insert and update commands that Update needs;
                 // it requires the select query to return a primary key column.
-                cbAll = new OleDbCommandBuilder(chargeApt);
+                cbAll = new OleDbCommandBuilder(onePaperApt);
                 // An empty cnum means a new row; cnum is filled only by clicking a grid row, so
                 // Clear switches back to adding.
                 if (cnum.Text == "") {
                     // The new id is row count plus one, e.g. 4 rows gives cnum 5, raised until no
                     // row has it, since deleted rows leave gaps.
-                    int foolk = mains.Tables["onemark"].Rows.Count + 1;
-                    while (mains.Tables["onemark"].Select("cnum = " + foolk).Length > 0) foolk++;
+                    int newCnum = mains.Tables["onemark"].Rows.Count + 1;
+                    while (mains.Tables["onemark"].Select("cnum = " + newCnum).Length > 0) newCnum++;
                     DataRow newRow = mains.Tables["onemark"].NewRow();
-                    newRow["cnum"] = foolk;
+                    newRow["cnum"] = newCnum;
                     // uplimit was checked above to hold a number from -32768 to 32767.
                     newRow["result"] = Convert.ToInt16(uplimit.Text);
                     newRow["grade"] = grade.Text;
@@ -115,20 +115,20 @@ namespace ReportKing {
                     odRow["grade"] = grade.Text;
                 }
 
-                chargeApt.Update(mains, "onemark");
+                onePaperApt.Update(mains, "onemark");
                
             }
             if (this.Tag.ToString() == "Two") 
             {
-                cbAll = new OleDbCommandBuilder(gradeApt);
+                cbAll = new OleDbCommandBuilder(manyPapersApt);
 
                 if (cnum.Text == "") {
                     // The count covers both Two and Three rows in manyMrks, since they share a
                     // table; the grid filter only hides the other kind.
-                    int foolk = mains.Tables["manyMrks"].Rows.Count + 1;
-                    while (mains.Tables["manyMrks"].Select("cnum = " + foolk).Length > 0) foolk++;
+                    int newCnum = mains.Tables["manyMrks"].Rows.Count + 1;
+                    while (mains.Tables["manyMrks"].Select("cnum = " + newCnum).Length > 0) newCnum++;
                     DataRow newRow = mains.Tables["manyMrks"].NewRow();
-                    newRow["cnum"] = foolk;
+                    newRow["cnum"] = newCnum;
                     newRow["uplimit"] = Convert.ToInt16(uplimit.Text);
                     newRow["lolimit"] = lolimit.Text;
                     newRow["grade"] = grade.Text;
@@ -143,18 +143,18 @@ namespace ReportKing {
                     odRow["grade"] = grade.Text;
                     odRow["numpapers"] = "Two";
                 }
-                gradeApt.Update(mains, "manyMrks");
+                manyPapersApt.Update(mains, "manyMrks");
             }
             if (this.Tag.ToString() == "Three") 
             {
-                cbAll = new OleDbCommandBuilder(gradeApt);
+                cbAll = new OleDbCommandBuilder(manyPapersApt);
 
                 if (cnum.Text == "") 
                 {
-                    int foolk = mains.Tables["manyMrks"].Rows.Count + 1;
-                    while (mains.Tables["manyMrks"].Select("cnum = " + foolk).Length > 0) foolk++;
+                    int newCnum = mains.Tables["manyMrks"].Rows.Count + 1;
+                    while (mains.Tables["manyMrks"].Select("cnum = " + newCnum).Length > 0) newCnum++;
                     DataRow newRow = mains.Tables["manyMrks"].NewRow();
-                    newRow["cnum"] = foolk;
+                    newRow["cnum"] = newCnum;
                     newRow["uplimit"] = Convert.ToInt16(uplimit.Text);
                     newRow["lolimit"] = lolimit.Text;
                     newRow["grade"] = grade.Text;
@@ -171,7 +171,7 @@ namespace ReportKing {
                     odRow["numpapers"] = "Three";
                 }
 
-                gradeApt.Update(mains, "manyMrks");
+                manyPapersApt.Update(mains, "manyMrks");
             }
 
         }
