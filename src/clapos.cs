@@ -56,32 +56,32 @@ namespace ReportKing
       // Section accessors index ReportDefinition.Sections by position, so reordering or removing
       // sections in the layout changes which section each property returns or makes the index go
       // out of range.
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[0])); }
+      get { return this.ReportDefinition.Sections[0]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section2
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[1])); }
+      get { return this.ReportDefinition.Sections[1]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section3
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[2])); }
+      get { return this.ReportDefinition.Sections[2]; }
     }
     
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section4
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[3])); }
+      get { return this.ReportDefinition.Sections[3]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section5
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[4])); }
+      get { return this.ReportDefinition.Sections[4]; }
     }
   }
   [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
@@ -137,8 +137,7 @@ namespace ReportKing
     {
       // A null key means no request-specific variation, so all requests for this report fall under
       // the same cache entry.
-      string key = null;
-      return key;
+      return null;
     }
   }
 }

@@ -174,9 +174,7 @@ namespace ReportKing
         
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string key = null;
-
-            return key;
+            return null;
         }
     }
 }

@@ -53,19 +53,19 @@ namespace ReportKing
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section1
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[0])); }
+      get { return this.ReportDefinition.Sections[0]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section2
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[1])); }
+      get { return this.ReportDefinition.Sections[1]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section3
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[2])); }
+      get { return this.ReportDefinition.Sections[2]; }
     }
     
     [Browsable(false)]
@@ -74,13 +74,13 @@ namespace ReportKing
     {
       // Positional access: the fourth section is the report footer in this layout, so the property
       // names follow the layout order, not a fixed scheme.
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[3])); }
+      get { return this.ReportDefinition.Sections[3]; }
     }
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public CrystalDecisions.CrystalReports.Engine.Section Section5
     {
-      get { return ((CrystalDecisions.CrystalReports.Engine.Section)(this.ReportDefinition.Sections[4])); }
+      get { return this.ReportDefinition.Sections[4]; }
     }
   }
   [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
@@ -135,8 +135,7 @@ namespace ReportKing
     {
       // A null key means no request-specific variation, so all requests for this report fall under
       // the same cache entry.
-      string key = null;
-      return key;
+      return null;
     }
   }
 }
