@@ -109,7 +109,7 @@ namespace ReportKing
 
 			myConn.Open();
 
-			setComet = login.cmeAll(login.words.Text,myConn);
+			setComet = login.teacherTables(login.currentTcode.Text,myConn);
 
 			string termsQuery = "select * from codegot";
 
@@ -362,9 +362,9 @@ namespace ReportKing
             OleDbCommand tClPassCmd = new OleDbCommand(clStrm, myConn);
             tClPassCmd.CommandType = CommandType.Text;
 
-            // Only class teachers of the chosen class and stream may go on; login.admins.Text is
+            // Only class teachers of the chosen class and stream may go on; login.currentUser.Text is
             // the code matched against clteachers.tCode.
-            tClPassCmd.Parameters.AddWithValue("?", login.admins.Text);
+            tClPassCmd.Parameters.AddWithValue("?", login.currentUser.Text);
             tClPassCmd.Parameters.AddWithValue("?", int.Parse(clCombo.SelectedItem.ToString()));
             tClPassCmd.Parameters.AddWithValue("?", strCombo.SelectedItem.ToString());
 
@@ -458,7 +458,7 @@ namespace ReportKing
                 // least six columns in this order.
                 newRow[0] = count;
 
-                newRow[1] = login.admins.Text;
+                newRow[1] = login.currentUser.Text;
 
                 newRow[2] = dr["subname"].ToString();
 

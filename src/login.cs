@@ -16,8 +16,8 @@ namespace ReportKing
         private IContainer components = null;
         private Button btnLogin;
         private Button btnCancel;
-        public static TextBox admins = new TextBox();
-        public static TextBox words = new TextBox();
+        public static TextBox currentUser = new TextBox();
+        public static TextBox currentTcode = new TextBox();
         private OpenFileDialog showfile;
         private TextBox feesPerm;
         private TextBox subperm;
@@ -257,13 +257,13 @@ namespace ReportKing
 
                     System.Data.DataRow r;
                     r = foundRows[0];
-                    words.Text = r["tcode"].ToString();
-                    admins.Text = r["userid"].ToString();
+                    currentTcode.Text = r["tcode"].ToString();
+                    currentUser.Text = r["userid"].ToString();
 
 
                     this.Hide();
-                    mainmenu obj = new mainmenu();
-                    obj.Show();
+                    mainmenu mm = new mainmenu();
+                    mm.Show();
                 }
                 myConn.Close();
             }
@@ -425,7 +425,7 @@ namespace ReportKing
         RegistryKey regiK;
         regiK = Registry.CurrentUser.CreateSubKey(@"Software\schdem\");
         regiK.Close();
-        admins.Text = userId.Text;
+        currentUser.Text = userId.Text;
 
     }
 
@@ -452,40 +452,40 @@ namespace ReportKing
 
         return new string(chars);
     }
-    public static System.Data.DataSet cmeAll(string mk, System.Data.OleDb.OleDbConnection pg)
+    public static System.Data.DataSet teacherTables(string tcode, System.Data.OleDb.OleDbConnection conn)
     {
 
         System.Data.DataSet ds = new System.Data.DataSet();
-        System.Data.OleDb.OleDbCommand varCmd = new System.Data.OleDb.OleDbCommand("select * from users where userId = ?", pg);
-        varCmd.Parameters.AddWithValue("@userId", admins.Text);
+        System.Data.OleDb.OleDbCommand varCmd = new System.Data.OleDb.OleDbCommand("select * from users where userId = ?", conn);
+        varCmd.Parameters.AddWithValue("@userId", currentUser.Text);
         System.Data.OleDb.OleDbDataAdapter vAdapter = new System.Data.OleDb.OleDbDataAdapter(varCmd);
         vAdapter.Fill(ds, "users");
         System.Data.DataRow[] foundRows;
         foundRows = ds.Tables["users"].Select();
 
 
-        System.Data.DataRow b = foundRows[0];
-        mk = b["tcode"].ToString();
-        System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand("select * from clteachers where tCode = ?", pg);
-        cmd1.Parameters.AddWithValue("@tCode", mk);
+        System.Data.DataRow user = foundRows[0];
+        tcode = user["tcode"].ToString();
+        System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand("select * from clteachers where tCode = ?", conn);
+        cmd1.Parameters.AddWithValue("@tCode", tcode);
         System.Data.OleDb.OleDbDataAdapter iAdapter1 = new System.Data.OleDb.OleDbDataAdapter(cmd1);
         iAdapter1.Fill(ds, "clteachers");
 
-        System.Data.OleDb.OleDbCommand cmd2 = new System.Data.OleDb.OleDbCommand("select * from substake where tCode = ?", pg);
-        cmd2.Parameters.AddWithValue("@tCode", mk);
+        System.Data.OleDb.OleDbCommand cmd2 = new System.Data.OleDb.OleDbCommand("select * from substake where tCode = ?", conn);
+        cmd2.Parameters.AddWithValue("@tCode", tcode);
         System.Data.OleDb.OleDbDataAdapter iAdapter2 = new System.Data.OleDb.OleDbDataAdapter(cmd2);
         iAdapter2.Fill(ds, "substake");
 
 
 
-        System.Data.OleDb.OleDbCommand cmd3 = new System.Data.OleDb.OleDbCommand("select * from housetab where tcode = ?", pg);
-        cmd3.Parameters.AddWithValue("@tcode", mk);
+        System.Data.OleDb.OleDbCommand cmd3 = new System.Data.OleDb.OleDbCommand("select * from housetab where tcode = ?", conn);
+        cmd3.Parameters.AddWithValue("@tcode", tcode);
         System.Data.OleDb.OleDbDataAdapter iAdapter3 = new System.Data.OleDb.OleDbDataAdapter(cmd3);
         iAdapter3.Fill(ds, "housetab");
 
 
-        System.Data.OleDb.OleDbCommand cmd5 = new System.Data.OleDb.OleDbCommand("select * from teachers where tcode = ?", pg);
-        cmd5.Parameters.AddWithValue("@tcode", mk);
+        System.Data.OleDb.OleDbCommand cmd5 = new System.Data.OleDb.OleDbCommand("select * from teachers where tcode = ?", conn);
+        cmd5.Parameters.AddWithValue("@tcode", tcode);
         System.Data.OleDb.OleDbDataAdapter iAdapter5 = new System.Data.OleDb.OleDbDataAdapter(cmd5);
         iAdapter5.Fill(ds, "teachers");
 
