@@ -485,7 +485,7 @@ namespace ReportKing
             myConn.Close();
         }
 
-        private void subcombo_MouseClick(object sender, MouseEventArgs e)
+        private void subcombo_MouseDown(object sender, MouseEventArgs e)
         {
             if (strCombo.SelectedIndex == -1 | clCombo.SelectedIndex == -1)
             {
@@ -502,7 +502,7 @@ namespace ReportKing
             subcombo.SelectedIndexChanged += new System.EventHandler(this.subcombo_SelectedIndexChanged);
         }
 
-        private void strCombo_MouseClick(object sender, MouseEventArgs e)
+        private void strCombo_MouseDown(object sender, MouseEventArgs e)
         {
             // Detaching first avoids loading grades while the stream list is being changed; a -=
             // for a handler that is not attached does nothing.
@@ -778,7 +778,7 @@ namespace ReportKing
              this.cometGrid.DataSource = null;
         }
 
-        private void clCombo_MouseClick(object sender, MouseEventArgs e)
+        private void clCombo_MouseDown(object sender, MouseEventArgs e)
         {
             subcombo.SelectedIndexChanged -= new System.EventHandler(this.subcombo_SelectedIndexChanged);
             
@@ -1192,7 +1192,7 @@ namespace ReportKing
             this.clCombo.Size = new System.Drawing.Size(62, 21);
             this.clCombo.Sorted = true;
             this.clCombo.TabIndex = 4;
-            this.clCombo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.clCombo_MouseClick);
+            this.clCombo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.clCombo_MouseDown);
             this.clCombo.SelectedIndexChanged += new System.EventHandler(this.clCombo_SelectedIndexChanged);
             // 
             // strCombo
@@ -1203,7 +1203,7 @@ namespace ReportKing
             this.strCombo.Name = "strCombo";
             this.strCombo.Size = new System.Drawing.Size(108, 21);
             this.strCombo.TabIndex = 5;
-            this.strCombo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.strCombo_MouseClick);
+            this.strCombo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.strCombo_MouseDown);
             this.strCombo.SelectedIndexChanged += new System.EventHandler(this.strCombo_SelectedIndexChanged);
             // 
             // label2
@@ -1224,7 +1224,7 @@ namespace ReportKing
             this.subcombo.Name = "subcombo";
             this.subcombo.Size = new System.Drawing.Size(195, 21);
             this.subcombo.TabIndex = 7;
-            this.subcombo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.subcombo_MouseClick);
+            this.subcombo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.subcombo_MouseDown);
             this.subcombo.SelectedIndexChanged += new System.EventHandler(this.subcombo_SelectedIndexChanged);
             // 
             // label3

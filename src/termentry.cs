@@ -903,6 +903,7 @@ namespace ReportKing
         // with the stale rows instead of replacing them.
         subj.Tables.Remove("tterms");
         subj.Tables.Remove("subjects");
+        subj.Tables.Remove("AlevelsubMarks");
       
 
         string dte = "delete from codegot where termName = ?";
@@ -919,6 +920,7 @@ namespace ReportKing
         string mysel = "select * from subjectGrades";
         this.oLevelMarksApt = new System.Data.OleDb.OleDbDataAdapter(mysel, myConn);
         this.oLevelMarksApt.Fill(this.subj, "subjects");
+        this.aLevelMarksApt.Fill(this.subj, "AlevelsubMarks");
       }
       finally
       {
@@ -979,10 +981,12 @@ namespace ReportKing
 
     private void houseGrid_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
     {
-      // DataTable.ToString returns its TableName, so this branch runs only while the grid is bound
-      // directly to the combing table, as cmbAdd_Click and btnComb_Click set it. With a DataView
-      // bound, a click instead stores a house name for deletion.
-      if (this.houseGrid.DataSource.ToString() == "combing")
+      // DataTable.ToString returns its TableName, so this branch runs while the grid lists the
+      // combing table, as cmbAdd_Click and btnComb_Click bind it, or the view of it that
+      // cmbAdd_TextChanged binds. With the houses view bound, a click instead stores a house name
+      // for deletion.
+      System.Data.DataView view = this.houseGrid.DataSource as System.Data.DataView;
+      if ((view == null ? this.houseGrid.DataSource : view.Table).ToString() == "combing")
       {
         subcombo.Items.Clear();
         subcombo.Text = "";
@@ -1171,7 +1175,7 @@ namespace ReportKing
       }
       this.mycombs.Update(this.subj, "combing");
         
-      this.combGrid.DataSource = null;
+      this.cmbGrid.DataSource = null;
     }
 
     private void tyear_Validating(object sender, System.ComponentModel.CancelEventArgs e)

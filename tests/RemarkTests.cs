@@ -13,7 +13,7 @@ namespace ReportKing.Tests
         static frmcomet OpenRemarks(string db)
         {
             Ui.Sql(db, "insert into codegot (termName) values ('Term-2-2013'), ('Term-1-2014'), ('Term-1-2013')");
-            Ui.Sql(db, "insert into substake (tCode, subname, filname, mclass, stream) values ('1-AL', 'Maths', 'MTC', 3, 'East'), ('1-AL', 'Maths', 'MTC', 3, 'West'), ('1-AL', 'Physics', 'PHY', 5, 'East'), ('2-BJ', 'Art', 'ART', 4, 'East')");
+            Ui.Sql(db, "insert into substake (tCode, subname, filname, mclass, stream) values ('1-AL', 'Maths', 'MTC', 3, 'East'), ('1-AL', 'Maths', 'MTC', 3, 'West'), ('1-AL', 'Biology', 'BIO', 3, 'West'), ('1-AL', 'Physics', 'PHY', 5, 'East'), ('2-BJ', 'Art', 'ART', 4, 'East')");
             return Ui.Click<frmcomet>(Ui.Click<gradefrm>(Ui.LogIn(), "btnGrades"), "btnRemarks");
         }
 
@@ -86,6 +86,7 @@ namespace ReportKing.Tests
                 Assert.Equal(9, Ui.Sql(db, "select * from gradetab").Rows.Count);
 
                 Pick(Ui.Find<ComboBox>(fc, "strCombo"), "West");
+                Assert.Equal(new object[] { "Maths", "Biology" }, Ui.Find<ComboBox>(fc, "subcombo").Items.Cast<object>());
                 int loads = 0;
                 grid.DataSourceChanged += (s, e) => loads++;
                 Ui.MouseClick(Ui.Find<ComboBox>(fc, "subcombo"));

@@ -81,6 +81,8 @@ namespace ReportKing.Tests
                 Assert.Equal(new object[] { "S1Term-2-20133" }, Column(db, "select termcode from subjectGrades"));
                 Assert.Equal(new object[] { "S2Term-2-20135" }, Column(db, "select termcode from AlevelsubMarks"));
                 Assert.Equal(1, grid.Rows.Count);
+                AddTerm(te, "2013", "1");
+                Assert.Equal(new object[] { "S2Term-1-20135", "S2Term-2-20135" }, Column(db, "select termcode from AlevelsubMarks order by termcode"));
             });
         }
 
@@ -151,17 +153,23 @@ namespace ReportKing.Tests
                 subjects.SelectedItem = "Physics";
                 Ui.Find<Button>(te, "btnAddCmbsub").PerformClick();
                 Assert.Equal(new object[] { "PCM", "Physics", "PHY" }, Ui.Sql(db, "select combs, subjects, filname from combDetails").Rows[0].ItemArray);
-                Ui.ClickCell(grid, 2, 1);
+                Type(box, "PC");
+                Ui.ClickCell(grid, 0, 1);
                 Assert.Equal(new object[] { "Chemistry" }, subjects.Items.Cast<object>());
                 DataGridView details = Ui.Find<DataGridView>(te, "cmbGrid");
                 Ui.ClickCell(details, 0, 2);
                 Ui.Find<Button>(te, "btnDeleteCombSub").PerformClick();
                 Assert.Empty(Column(db, "select * from combDetails"));
 
+                Type(box, null);
                 Ui.ClickCell(grid, 0, 1);
+                subjects.SelectedItem = "Physics";
+                Ui.Find<Button>(te, "btnAddCmbsub").PerformClick();
+                Ui.ClickCell(details, 0, 2);
                 Ui.Find<Button>(te, "btnDeleteComb").PerformClick();
                 Assert.Equal(new object[] { "MEG", "PCM" }, Column(db, "select combs from combing order by numbs"));
                 Assert.Equal(new object[] { 1L, 2L }, Column(db, "select numbs from combing order by numbs"));
+                Assert.Equal(new[] { "select ombination in grid above and a subject in grid below" }, Ui.Answer(() => Ui.Find<Button>(te, "btnDeleteCombSub").PerformClick()));
             });
         }
 

@@ -84,20 +84,29 @@ namespace ReportKing.Tests
             return Open<T>();
         }
 
-        // A user's click on a control: its Click, then its MouseClick.
-        public static void MouseClick(Control control)
+        // A user's click on a control, as Mono raises it: MouseDown, Click, MouseClick (never on a
+        // ComboBox), then MouseUp.
+        public static void MouseClick(Control control, int x = 5, int y = 5)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            Raise(control, "OnMouseDown", press);
+            Raise(control, "OnClick", EventArgs.Empty);
+            if (!(control is ComboBox)) Raise(control, "OnMouseClick", press);
+            Raise(control, "OnMouseUp", press);
         }
 
-        // A user's click on a cell: it becomes the current cell, then the grid's CellClick runs.
+        static void Raise(Control control, string method, EventArgs args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+        }
+
+        // A user's click on a cell, where the grid shows it: the grid makes it the current cell and
+        // raises CellClick.
         public static void ClickCell(DataGridView grid, int row, int column)
         {
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+            grid.Refresh();
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            MouseClick(grid, cell.X + 2, cell.Y + 2);
         }
 
         public static T Open<T>() where T : Form
