@@ -56,7 +56,7 @@ namespace ReportKing.Tests
                 TextBox year = Ui.Find<TextBox>(te, "tyear");
                 year.Text = "20ab";
                 System.ComponentModel.CancelEventArgs leave = new System.ComponentModel.CancelEventArgs();
-                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(year, new object[] { leave });
+                Ui.Raise(year, "OnValidating", leave);
                 Assert.True(leave.Cancel);
                 Ui.Find<ComboBox>(te, "tnum").SelectedIndex = -1;
                 Ui.Find<TextBox>(te, "tyear").Text = "2013";

@@ -95,7 +95,8 @@ namespace ReportKing.Tests
             Raise(control, "OnMouseUp", press);
         }
 
-        static void Raise(Control control, string method, EventArgs args)
+        // Raises one of the control's own events through its protected On... method.
+        public static void Raise(Control control, string method, EventArgs args)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
         }
